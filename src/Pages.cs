@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public enum Pages
+{
+    Menu,
+    Settings,
+    Upgrades,
+    ThemeSelection,
+    LevlSelection,
+    CharacterSelection,
+    Store,
+    levelComplete,
+    levelFail,
+    coinStore
+}

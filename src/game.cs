@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class game : MonoBehaviour {
+
+	void Start () {
+
+		DontDestroyOnLoad (this);
+	
+	}
+	
+	void OnGUI () {
+		
+	}
+}

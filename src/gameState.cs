@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum gameState
+{
+    playing,
+    levelCompleted,
+    levelFailed
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// GotHit singles out LegMiddle3, ToCenterPoint, BackFlipHit and FinishMoveHands; every other kick
+/// gets the default reaction.
+/// </summary>
+public enum kicks
+{
+    empty,
+    empty1,
+    LegMiddle1,
+    Up1,
+    Up2,
+    HandSpecialMiddle,
+    HandMiddle,
+    LegMiddle2,
+    FinishMoveHands,
+    LegMiddle3,
+    SpecialLegUp,
+    SpecialLegMiddle,
+    DoorOpen1,
+    DoorOpen2,
+    FinishMoveUp1,
+    FinishMoveUp2,
+    ToCenterPoint,
+    BackFlipHit,
+    LegDown
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum playercharacterState
+{
+    playing,
+    dead,
+    waiting
+}
