@@ -451,7 +451,7 @@ public class CharacterControl : MonoBehaviour
                 transform.rotation = Quaternion.Euler(new Vector3(0, 90, 0));
                 if (StaticVariables.tutoShown == "false")
                 {
-                    if (GameManager._instance._tutoManager._direction == direcctionForTuto.tapRight)
+                    if (GameManager._instance._tutoManager._direction == direcctionForTuto.tap)
                     {
                         GameManager._instance._tutoManager.ClearTextAndImage();
                     }

@@ -1,0 +1,7 @@
+// The Theme1-Theme4 scenes (one builder): the fight.
+public static partial class Scenes
+{
+    static void Theme()
+    {
+    }
+}

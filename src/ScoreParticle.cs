@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// The score pop-up: shows the points of the hit that made it.
+/// </summary>
+public class ScoreParticle : MonoBehaviour
+{
+    public static int val;
+
+    void Start()
+    {
+        GetComponent<TextMesh>().text = "+" + val;
+    }
+}

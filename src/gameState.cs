@@ -1,8 +1,0 @@
-using UnityEngine;
-
-public enum gameState
-{
-    playing,
-    levelCompleted,
-    levelFailed
-}

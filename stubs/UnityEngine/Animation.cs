@@ -1,0 +1,18 @@
+// Stand-in for the Unity engine's Animator: it keeps its parameters and plays nothing.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Animator : Behaviour
+    {
+        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+
+        public void SetTrigger(string name) { parameters[name] = true; }
+
+        public void SetInteger(string name, int value) { parameters[name] = value; }
+
+        public void SetBool(string name, bool value) { parameters[name] = value; }
+
+        public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
+    }
+}
