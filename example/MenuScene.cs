@@ -131,17 +131,12 @@ public static partial class Scenes
         menu.LoginPage = Obj("LoginPage", canvas, false);
         menu.ExitPage = Obj("ExitPage", canvas, false);
         Txt("ExitQuestion", menu.ExitPage, "Exit the game?");
-        menu.UnlockObj = Txt("UnlockPopup", canvas, "New fighter unlocked!").gameObject;
+        menu.UnlockObj = Img("UnlockPopup", canvas).gameObject;
         menu.UnlockObj.transform.localScale = Vector3.zero;
         menu.bgimg = Img("Background", canvas).gameObject;
 
         WelcomeBonus welcome = Add<WelcomeBonus>("WelcomeBonus", canvas);
         welcome.WelcomeObj = Txt("WelcomePanel", welcome.gameObject, "Welcome! Claim 500 coins").gameObject;
-        FightingFacts facts = Add<FightingFacts>("FightingFacts", canvas, false);
-        facts.MyFact = Txt("Fact", facts.gameObject);
-        facts.RewarsText = Txt("ShareReward", facts.gameObject);
-        facts.RewardCollectText = Txt("CollectReward", facts.gameObject);
-        facts.RewardObj = Obj("RewardPanel", facts.gameObject, false);
 
         GameObject stage = Obj("MenuStage");
         Obj("MenuCharacter", stage).AddComponent<MenuCharacter>();

@@ -65,7 +65,8 @@ public static class Program
         Console.WriteLine("scene " + SceneManager.GetActiveScene().name);
         foreach (Graphic g in UnityEngine.Object.FindObjectsOfType<Graphic>())
             Console.WriteLine("  " + Path(g.transform) + ": "
-                + (g is Text text ? text.text : ((Image)g).fillAmount.ToString("0.##", CultureInfo.InvariantCulture)));
+                + (g is Text text ? text.text : ((Image)g).fillAmount.ToString("0.##", CultureInfo.InvariantCulture))
+                + (g.enabled ? "" : " (off)"));
     }
 
     static string Path(Transform t) { return t.parent == null ? t.name : Path(t.parent) + "/" + t.name; }

@@ -28,6 +28,7 @@ public class UnlockSetter : MonoBehaviour
         // Runs whether or not the defaults were just written.
         StaticVariables.unlockedStars = PlayerPrefs.GetString(playerprefsStrings.unlockedStars.ToString());
         StaticVariables.unlockedStrength = PlayerPrefs.GetString(playerprefsStrings.unlockedStrength.ToString());
+        StaticVariables.unlockedLevels = PlayerPrefs.GetInt(playerprefsStrings.unlockedLevls.ToString());
         StaticVariables.totalScore = PlayerPrefs.GetInt(playerprefsStrings.totalScore.ToString());
         StaticVariables.currentPower = PlayerPrefs.GetInt(playerprefsStrings.currentSelectedPower.ToString());
         StaticVariables.tutoShown = PlayerPrefs.GetString(playerprefsStrings.tutoComplete.ToString());

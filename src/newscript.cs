@@ -95,19 +95,19 @@ public class newscript : MonoBehaviour
 		switch (currentplayer) {
 
 		case 0:
-			PlayerPrefs.SetInt ("Avery", charUpgrade [0].currentpow);
+			PlayerPrefs.SetInt ("Ritesh", charUpgrade [0].currentpow);
 			break;
 		case 1:
-			PlayerPrefs.SetInt ("Blake", charUpgrade [1].currentpow);
+			PlayerPrefs.SetInt ("Zayed", charUpgrade [1].currentpow);
 			break;
 		case 2:
-			PlayerPrefs.SetInt ("Casey", charUpgrade [2].currentpow);
+			PlayerPrefs.SetInt ("Dino", charUpgrade [2].currentpow);
 			break;
 		case 3:
-			PlayerPrefs.SetInt ("Devon", charUpgrade [3].currentpow);
+			PlayerPrefs.SetInt ("Sohail", charUpgrade [3].currentpow);
 			break;
 		case 4:
-			PlayerPrefs.SetInt ("Emery", charUpgrade [4].currentpow);
+			PlayerPrefs.SetInt ("Sunil", charUpgrade [4].currentpow);
 			break;
 
 		}

@@ -27,6 +27,26 @@ public abstract class GameTest : IDisposable
         Console.SetOut(output);
     }
 
+    /// <summary>Starts the game and waits for the menu, as a player does.</summary>
+    protected static void StartAtMenu()
+    {
+        Engine.LoadNow("Splash");
+        Type("wait 0.5");
+    }
+
+    /// <summary>Saves what a player who has played before has, so the first-run values are not seeded.</summary>
+    protected static void Returning(string strength = "00000", int score = 0)
+    {
+        PlayerPrefs.SetString("unlockedStars", "00000000000000000000");
+        PlayerPrefs.SetString("unlockedStrength", strength);
+        PlayerPrefs.SetString("tutoComplete", "true");
+        PlayerPrefs.SetInt("totalScore", score);
+    }
+
+    protected static T Find<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
+
+    protected static int Score { get { return PlayerPrefs.GetInt("totalScore"); } }
+
     protected static void Type(params string[] lines)
     {
         foreach (string line in lines) Program.Run(line);
