@@ -25,7 +25,7 @@ public static partial class Scenes
         Add<gameModeSelection>("gameModeSelection", canvas);
         GameObject managerObject = Obj("MenuManager", canvas);
         MenuUnlockElementCheck unlock = managerObject.AddComponent<MenuUnlockElementCheck>();
-        unlock.levels = Enumerable.Range(0, 40).Select(i => new levelsData { target = 2 + i / 5, hits = 10 + 2 * i, reward = 50 + 10 * i, time = 60 + 3 * i }).ToArray();
+        unlock.levels = Enumerable.Range(0, 40).Select(i => new levelsData { target = EnemiesIn(i), hits = 10 + 2 * i, reward = 50 + 10 * i, time = 60 + 3 * i }).ToArray();
         unlock.strengthCosts = new[] { 0, 500, 1000, 2000, 4000 };
         MenuManager menu = managerObject.AddComponent<MenuManager>();
         menu.totalScore = Txt("TotalScore", canvas);
@@ -105,7 +105,9 @@ public static partial class Scenes
         {
             GameObject slot = Obj("Day" + (day + 1), chest.gameObject);
             chest.Buts[day] = Btn("Button", slot);
-            Obj("Glow", slot).AddComponent<SC_TrignometricScale>().ScaleLimit = new Vector3(0.1f, 0.1f, 0);
+            SC_TrignometricScale glow = Obj("Glow", slot).AddComponent<SC_TrignometricScale>();
+            glow.ScaleLimit = new Vector3(0.1f, 0.1f, 0);
+            glow.ScaleFrequency = new Vector3(3, 3, 0);
             Img("Wait", slot).fillAmount = 0;
             chest.PriseText[day] = Txt("Prize", slot);
             Txt("Reward", slot, chest.Rewards[day].ToString());

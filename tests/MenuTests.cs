@@ -266,4 +266,27 @@ public class MenuTests : GameTest
         Type("press Buttons OnSoundButtonClick");
         Assert.Equal(1f, AudioListener.volume);
     }
+
+    [Fact]
+    public void MenuEffectsPlayTheIntroFightPulsesAndPopIns()
+    {
+        StartAtMenu();
+        Transform bike = GameObject.Find("Bike").transform;
+        Transform logo = GameObject.Find("Logo").transform;
+        Transform pulse = GameObject.Find("PlayPulse").transform;
+        Assert.True(GameObject.Find("PlayButton").transform.localScale.x < 1f);
+        Type("wait 1.6");
+        Assert.Equal(1f, GameObject.Find("PlayButton").transform.localScale.x, 2);
+        Type("wait 0.5");
+        Assert.Equal(-6.19f, bike.position.x, 2);
+        Assert.NotEqual(0f, logo.localEulerAngles.z);
+        Assert.NotEqual(1f, pulse.localScale.x);
+        Type("wait 2");
+        Assert.Equal(-4f, GameObject.Find("MenuEnemy").transform.position.x, 2);
+        Type("press MenuManager DailybonusButton", "wait 0.5");
+        Transform glow = GameObject.Find("Day1").transform.GetChild(1);
+        Assert.True(glow.GetComponent<SC_TrignometricScale>().enabled);
+        Assert.NotEqual(1f, glow.localScale.x);
+        Assert.False(GameObject.Find("Day2").transform.GetChild(1).GetComponent<SC_TrignometricScale>().enabled);
+    }
 }

@@ -144,6 +144,7 @@ namespace UnityEngine
                 Call(inv.target, inv.method, null);
             }
             ResumeRoutines(false);
+            foreach (Component c in Running()) StartOnce(c);
             Physics.Step();
             ResumeRoutines(true);
             foreach (var d in doomed.Where(d => d.time <= Time.time).ToList())
@@ -416,7 +417,7 @@ namespace UnityEngine
             foreach (var pair in map.Where(p => p.Key is Component && !(p.Key is Transform)))
                 for (Type t = pair.Key.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        f.SetValue(pair.Value, Remap(f.GetValue(pair.Key), map));
+                        if (Serialized(t, f)) f.SetValue(pair.Value, Remap(f.GetValue(pair.Key), map));
             var root = (GameObject)map[source];
             root.name = source.name + "(Clone)";
             if (position.HasValue) root.transform.position = position.Value;
@@ -425,6 +426,18 @@ namespace UnityEngine
                 foreach (GameObject g in root.transform.Subtree().Where(g => g.activeInHierarchy).ToList())
                     g.components.ToList().ForEach(Wake);
             return original is GameObject ? root : map[original];
+        }
+
+        /// <summary>
+        /// What a copy takes over, as Unity's serialization does: a script's public and
+        /// [SerializeField] fields; an engine component's values, but not its runtime state.
+        /// </summary>
+        static bool Serialized(Type owner, FieldInfo f)
+        {
+            if (owner.Namespace == null || !owner.Namespace.StartsWith("UnityEngine"))
+                return f.IsPublic || f.IsDefined(typeof(SerializeField), false);
+            Type type = f.FieldType;
+            return !type.IsClass || type == typeof(string) || type.IsArray || typeof(Object).IsAssignableFrom(type);
         }
 
         static object Remap(object value, Dictionary<Object, Object> map)
