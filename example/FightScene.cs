@@ -27,6 +27,7 @@ public static partial class Scenes
         game.scorePopUpeffect = popup;
         game.shader1 = new Shader();
         Add<Buttons>("Buttons");
+        Add<takeScreenShot>("takeScreenShot");
         BuildHud(ui);
 
         GameObject strip = Obj("DownStrip");
@@ -124,7 +125,7 @@ public static partial class Scenes
     /// <summary>A fighter: tagged Player, with its limbs (one of each pair reaches forward) and the line-cast target.</summary>
     static GameObject Fighter(string name, int index)
     {
-        GameObject root = Obj(name, null, false);
+        GameObject root = Obj(name, null, index < 0);
         root.tag = "Player";
         CharacterController body = root.AddComponent<CharacterController>();
         body.radius = 0.4f;

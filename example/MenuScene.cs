@@ -16,6 +16,7 @@ public static partial class Scenes
         camera.AddComponent<MenuAnim>().mainCamera = camera.transform;
         Add<CheckIntro>("CheckIntro");
         Add<Purchaser>("Purchaser");
+        Add<takeScreenShot>("takeScreenShot");
         GameObject settings = Obj("Settings");
         settings.AddComponent<SettingsManager>();
         Set(settings.AddComponent<QualityManager>(), "qualitySlider", Add<Slider>("QualitySlider", settings));

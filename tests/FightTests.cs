@@ -92,7 +92,8 @@ public class FightTests : GameTest
         StartFight();
         FightUntil(() => EnemyManager._instance._enemies.Count == 1 && Fighter.selectedEnemyHealth <= Fighter.damage && Fighter.selectedEnemyHealth > 0 && Selected.transform.position.x != 0 && Math.Abs(Selected.transform.position.x) < 1.5f);
         bool left = Selected.fromLeft;
-        Type(left ? "drag 600 300 300 300" : "drag 600 300 900 300");
+        if (Fighter.legCollider1.activeSelf) Type(left ? "click 300 300" : "click 900 300");
+        else Type(left ? "drag 600 300 300 300" : "drag 600 300 900 300");
         Assert.True(Time.timeScale < 1f);
         Assert.Equal(left ? 4f : 0f, CameraEffect._instance.yOffset);
         Assert.True(Fighter.takenSwipe);

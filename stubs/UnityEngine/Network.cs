@@ -98,9 +98,10 @@ namespace UnityEngine
     {
         public bool isMine { get; internal set; }
 
-        /// <summary>Calls the RPC on this object's copies on the other peers; in this process there are none.</summary>
+        /// <summary>Sends the call to this object's copies on the other peers (printed: in this process there are none).</summary>
         public void RPC(string name, RPCMode mode, params object[] args)
         {
+            System.Console.WriteLine("RPC " + name + "(" + string.Join(", ", args) + ") sent to " + mode);
             if (mode == RPCMode.All) Engine.Send(gameObject, name, args, false);
         }
     }
