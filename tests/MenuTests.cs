@@ -255,7 +255,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void SoundOffLastsThroughAReturnToTheMenu()
+    public void SoundOffLastsIntoTheMenuAndTheFight()
     {
         StartAtMenu();
         Type("press MenuManager OnSoundClick");
@@ -263,8 +263,13 @@ public class MenuTests : GameTest
         Type("press Buttons OnMenuClick", "wait 0.5");
         Assert.Equal("Menu", Scene);
         Assert.Equal(0f, AudioListener.volume);
+        Type("press Buttons OnStartFightButtonClick", "wait 0.5");
+        Assert.Equal("Theme1", Scene);
+        Assert.Equal(0f, AudioListener.volume);
+        Assert.Equal("SoundOn", Find<Image>("SoundButton").sprite.name);
         Type("press Buttons OnSoundButtonClick");
         Assert.Equal(1f, AudioListener.volume);
+        Assert.False(StaticVariables.soundVal);
     }
 
     [Fact]
