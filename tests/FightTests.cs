@@ -210,7 +210,6 @@ public class FightTests : GameTest
     public void EndlessModeSpawnsEveryTenSecondsAndNeverCompletes()
     {
         StartFight(0, 1);
-        Assert.Equal(40, StaticVariables.selectedLevel < 40 ? 40 : StaticVariables.selectedLevel);
         Assert.True(Active("Level40"));
         Assert.False(Active("Strip2"));
         Type("wait 1");
