@@ -17,9 +17,9 @@ namespace UnityEngine
 
     public enum NetworkDisconnection { LostConnection, Disconnected }
 
-    public enum MasterServerEvent { RegistrationSucceeded, HostListReceived }
+    public enum MasterServerEvent { HostListReceived }
 
-    public enum RPCMode { Others, All }
+    public enum RPCMode { Others }
 
     public sealed class RPC : System.Attribute { }
 
@@ -102,7 +102,6 @@ namespace UnityEngine
         public void RPC(string name, RPCMode mode, params object[] args)
         {
             System.Console.WriteLine("RPC " + name + "(" + string.Join(", ", args) + ") sent to " + mode);
-            if (mode == RPCMode.All) Engine.Send(gameObject, name, args, false);
         }
     }
 

@@ -53,7 +53,6 @@ namespace UnityEngine
     {
         public Collider collider { get; internal set; }
         public Transform transform { get { return collider == null ? null : collider.transform; } }
-        public float distance { get; internal set; }
     }
 
     public class Physics
@@ -115,7 +114,7 @@ namespace UnityEngine
                 }
                 if (enter > exit || enter >= best) continue;
                 best = enter;
-                hitInfo = new RaycastHit { collider = c, distance = enter * dir.magnitude };
+                hitInfo = new RaycastHit { collider = c };
             }
             return hitInfo.collider != null;
         }

@@ -8,13 +8,7 @@ namespace UnityEngine
 {
     public class LocalUser
     {
-        public bool authenticated { get; private set; }
-
-        public void Authenticate(Action<bool> callback)
-        {
-            authenticated = true;
-            callback(true);
-        }
+        public void Authenticate(Action<bool> callback) { callback(true); }
     }
 
     public static class Social
@@ -22,7 +16,7 @@ namespace UnityEngine
         static readonly Dictionary<string, double> achievements = new Dictionary<string, double>();
         static readonly Dictionary<string, long> scores = new Dictionary<string, long>();
 
-        public static LocalUser localUser { get; private set; } = new LocalUser();
+        public static LocalUser localUser { get; } = new LocalUser();
 
         public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
         {
@@ -52,7 +46,6 @@ namespace UnityEngine
         {
             achievements.Clear();
             scores.Clear();
-            localUser = new LocalUser();
         }
     }
 }
