@@ -38,7 +38,7 @@ public static partial class Scenes
         enemies._enemies = new List<EnemyCharacter>();
         enemies._enemisPrefab = Enumerable.Range(1, 16).Select(EnemyPrefab).ToArray();
 
-        int chosen = Mathf.RoundToInt(Mathf.Clamp01(PlayerPrefs.GetInt("CurrentPlayer") / 4f) * 4);
+        int chosen = System.Math.Clamp(PlayerPrefs.GetInt("CurrentPlayer"), 0, 4);
         LevelsManager levels = Add<LevelsManager>("LevelsManager");
         levels.camPos = new GameObject[3];
         levels.startPos = Enumerable.Range(0, 5).Select(i => Obj("StartPos" + i)).ToArray();

@@ -84,11 +84,8 @@ namespace UnityEngine
         /// <summary>Loads a scene at once, as the player does with the first scene.</summary>
         public static void LoadNow(string name)
         {
-            if (!scenes.TryGetValue(name, out Action builder))
-            {
-                Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings or the AssetBundle has not been loaded.");
-                return;
-            }
+            if (!IsKnownScene(name)) return;
+            Action builder = scenes[name];
             foreach (GameObject go in objects.ToList())
                 if (go.transform.parent == null && !go.keep) DestroyNow(go);
             activeScene = name;
@@ -101,16 +98,17 @@ namespace UnityEngine
                 if (go.Live && go.activeInHierarchy) go.components.ToList().ForEach(Wake);
         }
 
-        internal static bool IsKnownScene(string name) { return scenes.ContainsKey(name); }
+        /// <summary>Whether a builder is registered for the scene; logs Unity's error when none is.</summary>
+        static bool IsKnownScene(string name)
+        {
+            if (scenes.ContainsKey(name)) return true;
+            Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings or the AssetBundle has not been loaded.");
+            return false;
+        }
 
         internal static void QueueLoad(string name, AsyncOperation op)
         {
-            if (!IsKnownScene(name))
-            {
-                Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings or the AssetBundle has not been loaded.");
-                return;
-            }
-            loads.Add((name, op));
+            if (IsKnownScene(name)) loads.Add((name, op));
         }
 
         /// <summary>Runs frames for the given seconds of real time (60 frames a second).</summary>
@@ -259,7 +257,7 @@ namespace UnityEngine
             }
         }
 
-        internal static bool Send(GameObject go, string name, object[] args, bool quiet)
+        internal static void Send(GameObject go, string name, object[] args, bool quiet)
         {
             bool received = false;
             foreach (Component c in go.components.ToList())
@@ -269,7 +267,6 @@ namespace UnityEngine
                 Call(c, name, args);
             }
             if (!received && !quiet) Debug.LogError("SendMessage " + name + " has no receiver!");
-            return received;
         }
 
         /// <summary>Runs an outside service's callback at the start of the next frame.</summary>
