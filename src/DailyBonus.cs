@@ -115,7 +115,7 @@ public class DailyBonus : MonoBehaviour {
         PlayerPrefs.SetString("LastChestOpen", System.DateTime.Now.Ticks.ToString());
         PlayerPrefs.SetInt(playerprefsStrings.totalScore.ToString(), PlayerPrefs.GetInt(playerprefsStrings.totalScore.ToString()) +Rewards[CurrentDay]);
         
-        PlayerPrefs.SetInt("CuerrentDay", PlayerPrefs.GetInt("CuerrentDay") + 1);
+        PlayerPrefs.SetInt("CuerrentDay", (PlayerPrefs.GetInt("CuerrentDay") + 1) % Rewards.Length);
         CurrentDay = PlayerPrefs.GetInt("CuerrentDay");
         PriseText[CurrentDay].transform.parent.GetChild(5).transform.gameObject.SetActive(false);
         OnEnable();

@@ -45,8 +45,8 @@ public class FightingFacts : MonoBehaviour
 
     public void ReleaseHere()
     {
-        // Each call adds the reward again and saves the new total.
-        StaticVariables.totalScore+=ShareReward;
+        // Each call adds the reward again to the saved total.
+        StaticVariables.totalScore = PlayerPrefs.GetInt(playerprefsStrings.totalScore.ToString()) + ShareReward;
         PlayerPrefs.SetInt(playerprefsStrings.totalScore.ToString(), StaticVariables.totalScore);
     }
     void Update()

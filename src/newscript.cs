@@ -47,7 +47,7 @@ public class newscript : MonoBehaviour
 
     public void BuyPow()
     {
-        if (charUpgrade[currentplayer].currentpow >= charUpgrade[currentplayer].powers.Length)
+        if (charUpgrade[currentplayer].currentpow >= charUpgrade[currentplayer].powers.Length - 1)
             return;
 
         // The price is looked up by the current level, so PowerPrise needs an entry for every

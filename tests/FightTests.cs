@@ -260,7 +260,7 @@ public class FightTests : GameTest
         Assert.False(Active("FactClose"));
         Type("wait 5.1");
         Assert.True(Active("FactClose"));
-        int before = StaticVariables.totalScore;
+        int before = Score;
         Type("press FightingFacts ReleaseReward", "press FightingFacts ReleaseHere");
         Assert.True(Active("RewardPanel"));
         Assert.Equal(before + Find<FightingFacts>("FightingFacts").ShareReward, Score);

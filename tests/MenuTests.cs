@@ -93,7 +93,8 @@ public class MenuTests : GameTest
         Returning(score: 5000);
         StartAtMenu();
         Type("press MenuManager OnUpgradePageClick", "press newscript BuyPow");
-        Assert.Equal(1000, Score);
+        Assert.Equal(5000, Score);
+        Assert.Equal(3, PlayerPrefs.GetInt("Player0"));
         Assert.Equal("Full", Find<Text>("PowerPrice").text);
         Assert.False(Active("BuyPowerButton"));
     }
@@ -135,6 +136,22 @@ public class MenuTests : GameTest
         Type("press DailyBonus chectchick1", "press DailyBonus chectchick1");
         Assert.Equal(300, Score);
         Assert.Equal("Collected", Find<Text>("OneTimeChest").text);
+    }
+
+    [Fact]
+    public void DailyChestStartsAtDayOneAgainAfterTheFifthDay()
+    {
+        PlayerPrefs.SetInt("first", 1);
+        PlayerPrefs.SetInt("CuerrentDay", 4);
+        PlayerPrefs.SetString("LastChestOpen", DateTime.Now.AddHours(-1).Ticks.ToString());
+        StartAtMenu();
+        Type("press MenuManager DailybonusButton", "press DailyBonus chestclicked", "wait 0.1");
+        Assert.Equal(500, Score);
+        Assert.Equal(0, PlayerPrefs.GetInt("CuerrentDay"));
+        PlayerPrefs.SetString("LastChestOpen", DateTime.Now.AddHours(-1).Ticks.ToString());
+        Type("press MenuManager DailybonusBack", "press MenuManager DailybonusButton", "press DailyBonus chestclicked");
+        Assert.Equal(600, Score);
+        Assert.Equal(1, PlayerPrefs.GetInt("CuerrentDay"));
     }
 
     static void LastGift(int daysAgo, int count)
