@@ -98,6 +98,7 @@ public static partial class Scenes
         ui.levelCompleteStars = Enumerable.Range(1, 3).Select(i => Img("CompleteStar" + i, complete)).ToArray();
         CheckForNext next = Add<CheckForNext>("CheckForNext", complete);
         next.TotalScore = Txt("NextTotalScore", next.gameObject);
+        next.Is_FactShow = true;
         next.FactObj = Obj("FactsPanel", complete, false);
         next.is_factclose = Btn("FactClose", next.FactObj).gameObject;
         FightingFacts facts = Add<FightingFacts>("FightingFacts", next.FactObj);
@@ -122,7 +123,7 @@ public static partial class Scenes
         video.AllButtons = new[] { Btn("WatchButton", video.gameObject).gameObject, Btn("CloseButton", video.gameObject).gameObject };
     }
 
-    /// <summary>A fighter: tagged Player, with its limbs (one of each pair reaches forward) and the line-cast target.</summary>
+    /// <summary>A fighter: tagged Player, with its limbs under the animated model (one of each pair reaches forward) and the line-cast target.</summary>
     static GameObject Fighter(string name, int index)
     {
         GameObject root = Obj(name, null, index < 0);
@@ -132,14 +133,15 @@ public static partial class Scenes
         body.center = new Vector3(0, 1, 0);
         CharacterControl control = root.AddComponent<CharacterControl>();
         root.AddComponent<SwipeInput>();
-        Obj("Model", root).AddComponent<Animator>();
+        GameObject model = Obj("Model", root);
+        model.AddComponent<Animator>();
         control.isMineControl = true;
         control.damage = 4;
         control.speed = 2;
-        control.handCollider1 = Limb("Hand1", root, false, 1.3f, 0.9f);
-        control.handCollider2 = Limb("Hand2", root, false, 1.3f, -0.3f);
-        control.legCollider1 = Limb("Leg1", root, true, 0.6f, 0.9f);
-        control.legCollider2 = Limb("Leg2", root, true, 0.6f, -0.3f);
+        control.handCollider1 = Limb("Hand1", model, false, 1.3f, 0.9f);
+        control.handCollider2 = Limb("Hand2", model, false, 1.3f, -0.3f);
+        control.legCollider1 = Limb("Leg1", model, true, 0.6f, 0.9f);
+        control.legCollider2 = Limb("Leg2", model, true, 0.6f, -0.3f);
         control.lineCastTarget = At(Obj("LineCastTarget", root), 0, 0.5f, 3).transform;
         return root;
     }

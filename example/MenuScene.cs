@@ -36,7 +36,9 @@ public static partial class Scenes
         menu.menuPage = Obj("MenuPage", canvas);
         menu.menuPage.AddComponent<MenuPage>().Fortween = new[] { "PlayButton", "StoreButton", "DailyBonusButton" }
             .Select(n => Img(n, menu.menuPage).gameObject).ToArray();
-        ButtonMovement slide = Obj("MultiPlayerButton", menu.menuPage).AddComponent<RectTransform>().gameObject.AddComponent<ButtonMovement>();
+        RectTransform slideRect = Obj("MultiPlayerButton", menu.menuPage).AddComponent<RectTransform>();
+        slideRect.pivot = new Vector2(1, 0.5f);
+        ButtonMovement slide = slideRect.gameObject.AddComponent<ButtonMovement>();
         slide.xDir = true;
         slide.fromLeft = true;
         slide.time = 0.5f;

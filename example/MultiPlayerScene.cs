@@ -29,7 +29,7 @@ public static partial class Scenes
         NetworkManager network = networkObject.AddComponent<NetworkManager>();
         network.advancedSettings = new NetworkManager.ServerSettings();
         network._waitText = waitText;
-        Set(network, "spawnZones", new[] { At(Obj("SpawnZone0"), -2, 0, 0).transform, At(Obj("SpawnZone1"), 2, 0, 0).transform });
+        Set(network, "spawnZones", new[] { At(Obj("SpawnZone0"), -0.6f, 0, 0).transform, At(Obj("SpawnZone1"), 0.6f, 0, 0).transform });
         Set(network, "errorText", Txt("ErrorText", canvas));
         Set(network, "testMessage", Txt("TestMessage", canvas));
         Set(network, "buttonPrefab", Engine.Prefab(Obj("HostButton")).AddComponent<Button>());

@@ -5,7 +5,8 @@
 //   click X Y               press and release mouse button 0 at a screen point (a tap)
 //   drag X1 Y1 X2 Y2        press at one point and release at the other a few frames later (a swipe)
 //   press NAME METHOD [ARG] call METHOD, with an int, float or text argument, on the active object NAME
-//   show                    print the scene's name, then each active object with a Text or Image
+//   show                    print the scene's name and the volume, then each active object with a
+//                           Text or Image: its text, or its fill and sprite
 //   quit                    end, as Application.Quit does
 using System;
 using System.Globalization;
@@ -34,7 +35,10 @@ public static class Program
         switch (words[0])
         {
             case "wait": Engine.Run(N(1)); break;
-            case "key": Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1])); Engine.Step(); break;
+            case "key":
+                if (!Enum.TryParse(words[1], out KeyCode key)) Console.Error.WriteLine("unknown key: " + words[1]);
+                else { Engine.PressKey(key); Engine.Step(); }
+                break;
             case "click": Engine.Drag(N(1), N(2), N(1), N(2), 1); Engine.Run(2 / 60f); break;
             case "drag": Engine.Drag(N(1), N(2), N(3), N(4), 5); Engine.Run(6 / 60f); break;
             case "press": Press(words[1], words[2], words.Length > 3 ? string.Join(" ", words.Skip(3)) : null); break;
@@ -62,10 +66,11 @@ public static class Program
 
     static void Show()
     {
-        Console.WriteLine("scene " + SceneManager.GetActiveScene().name);
+        Console.WriteLine("scene " + SceneManager.GetActiveScene().name + ", volume " + AudioListener.volume.ToString(CultureInfo.InvariantCulture));
         foreach (Graphic g in UnityEngine.Object.FindObjectsOfType<Graphic>())
             Console.WriteLine("  " + Path(g.transform) + ": "
-                + (g is Text text ? text.text : ((Image)g).fillAmount.ToString("0.##", CultureInfo.InvariantCulture))
+                + (g is Text text ? text.text : ((Image)g).fillAmount.ToString("0.##", CultureInfo.InvariantCulture)
+                    + (((Image)g).sprite == null ? "" : " " + ((Image)g).sprite.name))
                 + (g.enabled ? "" : " (off)"));
     }
 

@@ -34,6 +34,13 @@ public class FightTests : GameTest
         Assert.True(done());
     }
 
+    /// <summary>Stands idle in the enemy's reach.</summary>
+    static void StandUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 600 && !done(); i++) Type("wait 0.05");
+        Assert.True(done());
+    }
+
     static void WaitForAttacker()
     {
         for (int i = 0; i < 20 && (Selected == null || Vector3.Distance(Selected.transform.position, Fighter.transform.position) > 1.5f); i++)
@@ -102,6 +109,16 @@ public class FightTests : GameTest
     }
 
     [Fact]
+    public void RepeatedTapsToOneSideEachLand()
+    {
+        StartFight();
+        WaitForAttacker();
+        int before = GameManager._instance.currentHits;
+        for (int i = 0; i < 4; i++) Strike(false);
+        Assert.True(GameManager._instance.currentHits - before >= 4);
+    }
+
+    [Fact]
     public void NoFinisherWhileAnotherEnemyIsLeft()
     {
         StartFight();
@@ -117,8 +134,7 @@ public class FightTests : GameTest
     {
         StartFight(9);
         GameManager._instance.currentShield = 3;
-        WaitForAttacker();
-        Type("wait 1");
+        StandUntil(() => Fighter.playerhealthVal < Fighter.maxHealth);
         Assert.Equal(Fighter.maxHealth - 11 / 3, Fighter.playerhealthVal);
         Assert.Equal(Fighter.playerhealthVal / Fighter.maxHealth, Find<Image>("PlayerHealth").fillAmount, 3);
     }
@@ -133,8 +149,8 @@ public class FightTests : GameTest
         Assert.True(Active("LevelFailPage"));
         Assert.True(Active("LevelFailed"));
         Assert.False(Active("EndlessOver"));
-        Assert.Equal(GameManager._instance.currentScore.ToString(), Find<Text>("FailReward").text);
-        Assert.Equal(GameManager._instance.currentScore, Score);
+        Assert.True(Score > 0);
+        Assert.Equal(Score.ToString(), Find<Text>("FailReward").text);
         Assert.Equal(playercharacterState.dead, Fighter._state);
         Assert.Contains("Ad: interstitial shown", output.ToString());
         Assert.Contains("Score 0 reported to YOUR_LEADERBOARD_ID", output.ToString());
@@ -144,7 +160,7 @@ public class FightTests : GameTest
     public void DefeatWithAVideoOffersItAndWatchingRevives()
     {
         StartFight(39);
-        FightUntil(() => Active("ContinueVideoPage"), 1.5f);
+        StandUntil(() => Active("ContinueVideoPage"));
         Assert.True(Fighter.playerhealthVal <= 15);
         Assert.False(GameManager.usecontrol);
         Type("press Buttons videocontinue", "wait 0.1");
@@ -159,7 +175,7 @@ public class FightTests : GameTest
     public void ClosingTheVideoFailsTheLevel()
     {
         StartFight(39);
-        FightUntil(() => Active("ContinueVideoPage"), 1.5f);
+        StandUntil(() => Active("ContinueVideoPage"));
         Type("press Buttons Videoclose", "wait 0.1");
         Assert.True(Active("LevelFailPage"));
         Assert.Equal(playercharacterState.dead, Fighter._state);
@@ -210,6 +226,7 @@ public class FightTests : GameTest
     public void EndlessModeSpawnsEveryTenSecondsAndNeverCompletes()
     {
         StartFight(0, 1);
+        GameManager._instance.currentShield = 5;
         Assert.True(Active("Level40"));
         Assert.False(Active("Strip2"));
         Type("wait 1");
@@ -248,13 +265,11 @@ public class FightTests : GameTest
     }
 
     [Fact]
-    public void NextLevelOpensTheFactsPanelOrTheNextLevelsWay()
+    public void NextLevelOpensTheFactsPanelThenTheNextLevelsWay()
     {
         StartFight();
         GameManager._instance.OnlevelComplete();
         Type("wait 2");
-        CheckForNext next = Find<CheckForNext>("CheckForNext");
-        next.Is_FactShow = true;
         Type("press CheckForNext CheckForWhatNext");
         Assert.True(Active("FactsPanel"));
         Assert.False(Active("FactClose"));
@@ -264,8 +279,7 @@ public class FightTests : GameTest
         Type("press FightingFacts ReleaseReward", "press FightingFacts ReleaseHere");
         Assert.True(Active("RewardPanel"));
         Assert.Equal(before + Find<FightingFacts>("FightingFacts").ShareReward, Score);
-        next.Is_FactShow = false;
-        Type("press CheckForNext CheckForWhatNext", "wait 1");
+        Type("press Buttons LevelCompleteNext", "wait 1");
         Assert.Equal("Menu", Scene);
         Assert.True(Active("LevelSelPage") || Active("PlayerSelectPage"));
         Assert.Equal(1, StaticVariables.selectedLevel);

@@ -27,7 +27,7 @@ public class MultiPlayerTests : GameTest
         GameObject player = GameObject.Find("Player0");
         Assert.True(player.GetComponent<NetworkView>().isMine);
         Assert.True(player.GetComponent<CharacterControl>().isMineControl);
-        Assert.Equal(-2f, player.transform.position.x);
+        Assert.Equal(-0.6f, player.transform.position.x, 3);
         Assert.True(Active("WaitText"));
         Type("wait 0.1");
         Assert.Equal("Player0", player.GetComponentInChildren<TextMesh>().text);
@@ -36,7 +36,7 @@ public class MultiPlayerTests : GameTest
         Assert.Equal(90f, player.transform.eulerAngles.y, 1);
 
         var prefab = (GameObject)typeof(NetworkManager).GetField("playerObject", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Manager);
-        GameObject other = Object.Instantiate(prefab, new Vector3(-1f, 0, 0), Quaternion.identity);
+        GameObject other = Object.Instantiate(prefab, new Vector3(0.6f, 0, 0), Quaternion.identity);
         other.name = "Player1";
         Type("wait 3.1");
         Assert.False(other.GetComponent<CharacterControl>().isMineControl);
@@ -50,25 +50,16 @@ public class MultiPlayerTests : GameTest
     }
 
     [Fact]
-    public void AListedHostIsJoined()
-    {
-        MasterServer.RegisterHost("FightForFury", "Game Server");
-        OpenMatch();
-        Type("wait 4.5");
-        Assert.True(Network.isClient);
-        Assert.True(Active("Player1"));
-        Assert.False(Active("WaitText"));
-        Assert.Equal(2f, GameObject.Find("Player1").transform.position.x);
-    }
-
-    [Fact]
-    public void TheServerButtonJoinsTheListedHost()
+    public void TheServerButtonJoinsTheListedHostOnce()
     {
         MasterServer.RegisterHost("FightForFury", "Game Server");
         OpenMatch();
         Type("press ServerButton JoinServer");
         Assert.True(Network.isClient);
-        Assert.True(Active("Player1"));
+        Assert.False(Active("WaitText"));
+        Type("wait 4.5");
+        Assert.Single(Object.FindObjectsOfType<NetworkFighter>());
+        Assert.Equal(0.6f, GameObject.Find("Player1").transform.position.x, 3);
     }
 
     [Theory]

@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine's Animator: it keeps its parameters and plays nothing.
+// Stand-in for the Unity engine's Animator: it keeps its parameters and plays nothing, but a
+// trigger swings the trigger colliders under it, as a clip moves its limbs.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -7,7 +8,11 @@ namespace UnityEngine
     {
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 
-        public void SetTrigger(string name) { parameters[name] = true; }
+        public void SetTrigger(string name)
+        {
+            parameters[name] = true;
+            Physics.Swing(gameObject);
+        }
 
         public void SetInteger(string name, int value) { parameters[name] = value; }
 

@@ -13,7 +13,7 @@ namespace UnityEngine
         NATpunchthroughFullCone, NATpunchthroughAddressRestrictedCone
     }
 
-    public enum NetworkConnectionError { NoError, ConnectionFailed }
+    public enum NetworkConnectionError { NoError, ConnectionFailed, AlreadyConnectedToServer }
 
     public enum NetworkDisconnection { LostConnection, Disconnected }
 
@@ -62,6 +62,7 @@ namespace UnityEngine
                 Engine.Broadcast("OnFailedToConnect", new object[] { NetworkConnectionError.ConnectionFailed });
                 return NetworkConnectionError.ConnectionFailed;
             }
+            if (isClient || isServer) return NetworkConnectionError.AlreadyConnectedToServer;
             isClient = true;
             Engine.Broadcast("OnConnectedToServer", null);
             return NetworkConnectionError.NoError;

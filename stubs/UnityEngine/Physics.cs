@@ -58,6 +58,7 @@ namespace UnityEngine
     public class Physics
     {
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+        static readonly HashSet<Collider> swung = new HashSet<Collider>();
 
         static List<Collider> Active()
         {
@@ -73,6 +74,8 @@ namespace UnityEngine
 
         internal static void Step()
         {
+            touching.RemoveWhere(pair => swung.Contains(pair.Item1) || swung.Contains(pair.Item2));
+            swung.Clear();
             List<Collider> colliders = Active();
             var bounds = colliders.ToDictionary(c => c, c => c.WorldBounds());
             var now = new HashSet<(Collider, Collider)>();
@@ -119,6 +122,16 @@ namespace UnityEngine
             return hitInfo.collider != null;
         }
 
-        internal static void Reset() { touching.Clear(); }
+        /// <summary>A clip's swing: at the next step the trigger colliders under the object enter again where they still overlap.</summary>
+        internal static void Swing(GameObject go)
+        {
+            swung.UnionWith(go.transform.Subtree().SelectMany(g => g.components.OfType<Collider>()).Where(c => c.isTrigger));
+        }
+
+        internal static void Reset()
+        {
+            touching.Clear();
+            swung.Clear();
+        }
     }
 }

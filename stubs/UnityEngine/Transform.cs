@@ -124,7 +124,11 @@ namespace UnityEngine
 
     public sealed class RectTransform : Transform
     {
-        public Vector2 anchoredPosition { get; set; }
+        public Vector2 anchoredPosition
+        {
+            get { return new Vector2(localPosition.x, localPosition.y); }
+            set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
+        }
         public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
     }
 }
