@@ -20,12 +20,10 @@ public static partial class Scenes
         game._hitParticle = Engine.Prefab(Obj("HitEffect"));
         game._hitParticle1 = Engine.Prefab(Obj("PunchEffect"));
         game._specialHitEffect = Engine.Prefab(Obj("SpecialHitEffect"));
-        game.particlePosForLeg = Obj("ParticlePosForLeg");
         GameObject popup = Engine.Prefab(Obj("ScorePopup"));
         popup.AddComponent<TextMesh>();
         popup.AddComponent<ScoreParticle>();
         game.scorePopUpeffect = popup;
-        game.shader1 = new Shader();
         Add<Buttons>("Buttons");
         Add<takeScreenShot>("takeScreenShot");
         BuildHud(ui);
@@ -38,7 +36,7 @@ public static partial class Scenes
         enemies._enemies = new List<EnemyCharacter>();
         enemies._enemisPrefab = Enumerable.Range(1, 16).Select(EnemyPrefab).ToArray();
 
-        int chosen = System.Math.Clamp(PlayerPrefs.GetInt("CurrentPlayer"), 0, 4);
+        int chosen = PlayerPrefs.GetInt("CurrentPlayer");
         LevelsManager levels = Add<LevelsManager>("LevelsManager");
         levels.camPos = new GameObject[3];
         levels.startPos = Enumerable.Range(0, 5).Select(i => Obj("StartPos" + i)).ToArray();
@@ -57,7 +55,6 @@ public static partial class Scenes
         tutorial._arrow = Img("Arrow", tutorial.gameObject);
         tutorial._textBoard = Img("TextBoard", tutorial.gameObject);
         tutorial.textTuto = Txt("TutorialText", tutorial.gameObject);
-        tutorial.perfectBoard = Obj("PerfectBoard", tutorial.gameObject, false);
         TutoEnemyCharacter dummy = At(Obj("TutorialEnemy", tutorial.gameObject), 6, 0, 0).AddComponent<TutoEnemyCharacter>();
         dummy.gameObject.AddComponent<Animator>();
         dummy.player = follow.target;
@@ -77,7 +74,6 @@ public static partial class Scenes
         GameObject canvas = Obj("Canvas");
         ui.playAreaUi = Obj("PlayArea", canvas);
         ui.playerHealth = Img("PlayerHealth", ui.playAreaUi);
-        ui.scoreBarDown = Img("ScoreBar", ui.playAreaUi);
         ui.score = Txt("Score", ui.playAreaUi);
         ui.hits = Txt("Hits", ui.playAreaUi);
         ui.target = Txt("Target", ui.playAreaUi);
@@ -97,12 +93,10 @@ public static partial class Scenes
         ui.totalScoreVal = Txt("CompleteTotal", complete);
         ui.levelCompleteStars = Enumerable.Range(1, 3).Select(i => Img("CompleteStar" + i, complete)).ToArray();
         CheckForNext next = Add<CheckForNext>("CheckForNext", complete);
-        next.TotalScore = Txt("NextTotalScore", next.gameObject);
         next.Is_FactShow = true;
         next.FactObj = Obj("FactsPanel", complete, false);
         next.is_factclose = Btn("FactClose", next.FactObj).gameObject;
         FightingFacts facts = Add<FightingFacts>("FightingFacts", next.FactObj);
-        facts.MyFact = Txt("Fact", facts.gameObject);
         facts.RewarsText = Txt("ShareReward", facts.gameObject);
         facts.RewardCollectText = Txt("CollectReward", facts.gameObject);
         facts.RewardObj = Obj("RewardPanel", facts.gameObject, false);
@@ -171,12 +165,11 @@ public static partial class Scenes
         enemy.extraMesh = Obj("ExtraMesh", root);
         enemy.weapon = Obj("Weapon", root).AddComponent<MeshFilter>();
         GameObject bar = Obj("HealthBar", root);
-        enemy.Healthui = enemy.healthobj = Img("Health", bar);
+        enemy.Healthui = Img("Health", bar);
         enemy.handcollider1 = EnemyHand("Hand1", root, 0.9f);
         enemy.handCollider2 = EnemyHand("Hand2", root, -0.3f);
         enemy.minDistancePlayer = 1.2f;
         enemy.speed = 3;
-        enemy.aftershader = new Shader();
         return root;
     }
 

@@ -19,7 +19,7 @@ public static partial class Scenes
         Add<takeScreenShot>("takeScreenShot");
         GameObject settings = Obj("Settings");
         settings.AddComponent<SettingsManager>();
-        Set(settings.AddComponent<QualityManager>(), "qualitySlider", Add<Slider>("QualitySlider", settings));
+        settings.AddComponent<QualityManager>();
 
         GameObject canvas = Obj("Canvas");
         Add<Buttons>("Buttons", canvas);
@@ -47,7 +47,6 @@ public static partial class Scenes
         Obj("StorePulse", menu.menuPage).AddComponent<Pingpong1>();
 
         menu.ModeSelectPage = Obj("ModeSelectPage", canvas, false);
-        Txt("ModeTitle", menu.ModeSelectPage, "Select Mode");
 
         menu.themeSelctionPage = Obj("ThemeSelectionPage", canvas, false);
         menu.theme2LockTex = Img("Theme2Lock", menu.themeSelctionPage);
@@ -57,7 +56,6 @@ public static partial class Scenes
         menu.preTheme = Btn("PrevTheme", menu.themeSelctionPage);
 
         menu.PlayerSelectPage = Obj("PlayerSelectPage", canvas, false);
-        Txt("PlayerTitle", menu.PlayerSelectPage, "Select Fighter");
 
         menu.levelSelPage = Obj("LevelSelPage", canvas, false);
         menu.levelNo = Txt("LevelNo", Obj("LevelNoPanel", menu.levelSelPage));
@@ -97,7 +95,6 @@ public static partial class Scenes
         menu.for6000 = Txt("Coins6000Notice", menu.storePage, "32000 coins added").gameObject;
         menu.ForAds = Txt("NoAdsNotice", menu.storePage, "Ads removed").gameObject;
         foreach (GameObject notice in new[] { menu.ForVideo, menu.For2000, menu.for4000, menu.for6000, menu.ForAds }) notice.SetActive(false);
-        menu.NoadsButton = Btn("NoAdsButton", menu.storePage).gameObject;
 
         menu.DailyBonusPage = Obj("DailyBonusPage", canvas, false);
         DailyBonus chest = Add<DailyBonus>("DailyBonus", menu.DailyBonusPage);
@@ -135,10 +132,8 @@ public static partial class Scenes
         menu.AboutUs.AddComponent<AboutUs>().easetype = iTween.EaseType.easeOutBack;
         menu.LoginPage = Obj("LoginPage", canvas, false);
         menu.ExitPage = Obj("ExitPage", canvas, false);
-        Txt("ExitQuestion", menu.ExitPage, "Exit the game?");
         menu.UnlockObj = Img("UnlockPopup", canvas).gameObject;
         menu.UnlockObj.transform.localScale = Vector3.zero;
-        menu.bgimg = Img("Background", canvas).gameObject;
 
         WelcomeBonus welcome = Add<WelcomeBonus>("WelcomeBonus", canvas);
         welcome.WelcomeObj = Txt("WelcomePanel", welcome.gameObject, "Welcome! Claim 500 coins").gameObject;

@@ -30,10 +30,6 @@ public static partial class Scenes
         network.advancedSettings = new NetworkManager.ServerSettings();
         network._waitText = waitText;
         Set(network, "spawnZones", new[] { At(Obj("SpawnZone0"), -0.6f, 0, 0).transform, At(Obj("SpawnZone1"), 0.6f, 0, 0).transform });
-        Set(network, "errorText", Txt("ErrorText", canvas));
-        Set(network, "testMessage", Txt("TestMessage", canvas));
-        Set(network, "buttonPrefab", Engine.Prefab(Obj("HostButton")).AddComponent<Button>());
-        Set(network, "buttonListHolder", Obj("HostList", menu).transform);
 
         GameObject fighter = Engine.Prefab(Fighter("NetworkFighter", -1));
         fighter.GetComponent<CharacterControl>().isMineControl = false;

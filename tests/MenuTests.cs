@@ -215,9 +215,12 @@ public class MenuTests : GameTest
     [Fact]
     public void NoAdsPurchaseIsOwnedAndStopsBannersAndInterstitials()
     {
+        Returning();
         StartAtMenu();
         Type("press MenuManager OnStoreClick", "press MenuManager BuynoAds");
         Assert.Equal(0, PlayerPrefs.GetInt("NoAds"));
+        Type("press Buttons OnStartFightButtonClick", "wait 0.5", "press Buttons OnPauseClick", "press Buttons OnUnPause");
+        Assert.Contains("Ad: banner shown", output.ToString());
         Type("press Buttons OnMenuClick");
         Assert.Contains("Ad: interstitial shown", output.ToString());
         Type("wait 0.5");
@@ -226,8 +229,8 @@ public class MenuTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("NoAds"));
         Assert.True(Active("NoAdsNotice"));
         output.GetStringBuilder().Clear();
-        Type("press MenuManager BuynoAds", "press Buttons OnMenuClick");
-        AdMobManager._AdMobInstance.showBannerAd();
+        Type("press MenuManager BuynoAds", "press Buttons OnStartFightButtonClick", "wait 0.5",
+            "press Buttons OnPauseClick", "press Buttons OnUnPause", "press Buttons OnMenuClick");
         Assert.DoesNotContain("Purchasing product", output.ToString());
         Assert.DoesNotContain("Ad: interstitial shown", output.ToString());
         Assert.DoesNotContain("Ad: banner shown", output.ToString());
@@ -262,13 +265,17 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void AchievementAndLeaderboardButtonsShowWhatIsKept()
+    public void AchievementAndLeaderboardButtonsShowWhatAFailedFightReported()
     {
+        Returning();
         StartAtMenu();
-        Social.ReportProgress("ACHIEVEMENT_ID_1", 100, ok => { });
-        Type("press MenuManager ShowAchievement", "press MenuManager ShoLeaderboard");
-        Assert.Contains("Achievements: ACHIEVEMENT_ID_1 100%", output.ToString());
-        Assert.Contains("Leaderboards: none", output.ToString());
+        Type("press Buttons OnStartFightButtonClick", "wait 0.5");
+        Application.internetReachability = NetworkReachability.NotReachable;
+        GameManager._instance.currentScore = 40;
+        CharacterControl._instance.GotHit(1000);
+        Type("wait 0.1", "press Buttons OnMenuClick", "wait 0.5", "press MenuManager ShowAchievement", "press MenuManager ShoLeaderboard");
+        Assert.Contains("Achievements: YOUR_ACHIEVEMENT_ID 100%", output.ToString());
+        Assert.Contains("Leaderboards: YOUR_LEADERBOARD_ID 0", output.ToString());
     }
 
     [Fact]

@@ -52,7 +52,7 @@ public class MultiPlayerTests : GameTest
     [Fact]
     public void TheServerButtonJoinsTheListedHostOnce()
     {
-        MasterServer.RegisterHost("FightForFury", "Game Server");
+        MasterServer.RegisterHost("FightForFury");
         OpenMatch();
         Type("press ServerButton JoinServer");
         Assert.True(Network.isClient);

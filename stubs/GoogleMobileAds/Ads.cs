@@ -9,11 +9,7 @@ namespace GoogleMobileAds.Api
 
     public class CustomNativeEventArgs : EventArgs { }
 
-    public class Reward : EventArgs
-    {
-        public string Type;
-        public double Amount;
-    }
+    public class Reward : EventArgs { }
 
     public class AdSize
     {
@@ -45,7 +41,6 @@ namespace GoogleMobileAds.Api
 
         public void Show()
         {
-            if (!loaded) return;
             loaded = false;
             Console.WriteLine("Ad: interstitial shown");
         }
@@ -66,12 +61,11 @@ namespace GoogleMobileAds.Api
 
         public void Show()
         {
-            if (!loaded) return;
             loaded = false;
             Console.WriteLine("Ad: rewarded video shown");
             UnityEngine.Engine.Defer(() =>
             {
-                OnAdRewarded?.Invoke(this, new Reward { Type = "coins", Amount = 1 });
+                OnAdRewarded?.Invoke(this, new Reward());
                 OnAdClosed?.Invoke(this, EventArgs.Empty);
             });
         }

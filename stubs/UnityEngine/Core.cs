@@ -23,7 +23,7 @@ namespace UnityEngine
         }
     }
 
-    public enum KeyCode { None, E, G, R, UpArrow, DownArrow, RightArrow, LeftArrow, Escape }
+    public enum KeyCode { E, G, R, UpArrow, DownArrow, RightArrow, LeftArrow, Escape }
 
     public class Input
     {
@@ -54,13 +54,13 @@ namespace UnityEngine
 
     public sealed class Screen
     {
-        public static int width { get; set; } = 1280;
-        public static int height { get; set; } = 720;
+        public static int width { get; } = 1280;
+        public static int height { get; } = 720;
     }
 
     public enum RuntimePlatform { Android, IPhonePlayer, OSXPlayer }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public class Application
     {

@@ -53,7 +53,7 @@ namespace UnityEngine
         }
 
         /// <summary>Starts afresh: every object destroyed, time at 0, input and saved values reloaded.</summary>
-        public static void Reset(int seed = 0)
+        public static void Reset()
         {
             foreach (GameObject go in objects.Where(g => g.transform.parent == null).ToList()) DestroyNow(go);
             objects.Clear();
@@ -68,7 +68,7 @@ namespace UnityEngine
             levelLoadTime = 0f;
             QuitRequested = false;
             FrameCount = 0;
-            Random.source = new System.Random(seed);
+            Random.source = new System.Random(0);
             Time.Reset();
             Input.Reset();
             PlayerPrefs.Reload();
@@ -391,17 +391,11 @@ namespace UnityEngine
             foreach (GameObject g in source.transform.Subtree())
             {
                 var copy = new GameObject(g == source ? g.name + "(Clone)" : g.name) { tag = g.tag, activeFlag = g.activeFlag };
-                if (g.transform is RectTransform) copy.AddComponent<RectTransform>();
                 map[g] = copy;
                 map[g.transform] = copy.transform;
                 copy.transform.localPosition = g.transform.localPosition;
                 copy.transform.localRotation = g.transform.localRotation;
                 copy.transform.localScale = g.transform.localScale;
-                if (g.transform is RectTransform rect)
-                {
-                    ((RectTransform)copy.transform).anchoredPosition = rect.anchoredPosition;
-                    ((RectTransform)copy.transform).pivot = rect.pivot;
-                }
                 if (g != source) ((Transform)map[g.transform.parent]).AttachChild(copy.transform);
                 foreach (Component c in g.components.Where(c => !(c is Transform)))
                 {

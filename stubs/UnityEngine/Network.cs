@@ -13,9 +13,9 @@ namespace UnityEngine
         NATpunchthroughFullCone, NATpunchthroughAddressRestrictedCone
     }
 
-    public enum NetworkConnectionError { NoError, ConnectionFailed, AlreadyConnectedToServer }
+    public enum NetworkConnectionError { NoError, AlreadyConnectedToServer }
 
-    public enum NetworkDisconnection { LostConnection, Disconnected }
+    public enum NetworkDisconnection { Disconnected }
 
     public enum MasterServerEvent { HostListReceived }
 
@@ -23,17 +23,11 @@ namespace UnityEngine
 
     public sealed class RPC : System.Attribute { }
 
-    public struct NetworkPlayer
-    {
-        internal int index;
-
-        public override string ToString() { return index.ToString(); }
-    }
+    public struct NetworkPlayer { }
 
     public sealed class HostData
     {
         public string gameType;
-        public string gameName;
     }
 
     public class Network
@@ -57,11 +51,6 @@ namespace UnityEngine
 
         public static NetworkConnectionError Connect(HostData hostData)
         {
-            if (hostData == null || !MasterServer.registered.Contains(hostData))
-            {
-                Engine.Broadcast("OnFailedToConnect", new object[] { NetworkConnectionError.ConnectionFailed });
-                return NetworkConnectionError.ConnectionFailed;
-            }
             if (isClient || isServer) return NetworkConnectionError.AlreadyConnectedToServer;
             isClient = true;
             Engine.Broadcast("OnConnectedToServer", null);
@@ -112,9 +101,9 @@ namespace UnityEngine
         static HostData[] received = new HostData[0];
 
         /// <summary>Lists a host of the given game type on this machine's master server.</summary>
-        public static void RegisterHost(string gameTypeName, string gameName)
+        public static void RegisterHost(string gameTypeName)
         {
-            registered.Add(new HostData { gameType = gameTypeName, gameName = gameName });
+            registered.Add(new HostData { gameType = gameTypeName });
         }
 
         public static void ClearHostList() { received = new HostData[0]; }

@@ -27,7 +27,7 @@ namespace UnityEngine
                     foreach (string line in File.ReadAllLines(FilePath))
                     {
                         string[] parts = line.Split('\t');
-                        if (parts.Length == 3) values[Unescape(parts[1])] = (parts[0][0], Unescape(parts[2]));
+                        if (parts.Length == 3) values[parts[1]] = (parts[0][0], parts[2]);
                     }
                 return values;
             }
@@ -35,27 +35,10 @@ namespace UnityEngine
 
         internal static void Reload() { values = null; }
 
-        static string Escape(string s) { return s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n"); }
-
-        static string Unescape(string s)
-        {
-            var result = new System.Text.StringBuilder();
-            for (int i = 0; i < s.Length; i++)
-            {
-                if (s[i] == '\\' && i + 1 < s.Length)
-                {
-                    char next = s[++i];
-                    result.Append(next == 't' ? '\t' : next == 'n' ? '\n' : next);
-                }
-                else result.Append(s[i]);
-            }
-            return result.ToString();
-        }
-
         static void Set(string key, char type, string value)
         {
             Values[key] = (type, value);
-            File.WriteAllLines(FilePath, Values.Select(p => p.Value.type + "\t" + Escape(p.Key) + "\t" + Escape(p.Value.value)));
+            File.WriteAllLines(FilePath, Values.Select(p => p.Value.type + "\t" + p.Key + "\t" + p.Value.value));
         }
 
         static string Get(string key, char type)
