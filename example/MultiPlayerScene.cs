@@ -2,7 +2,6 @@
 // reads its pause page; the scene has no DownStrip, so GameManager.Start stops at its first line
 // and leaves the multiplayer flag that NetworkManager set.
 using UnityEngine;
-using UnityEngine.UI;
 using static Build;
 
 public static partial class Scenes
