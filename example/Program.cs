@@ -68,10 +68,12 @@ public static class Program
     {
         Console.WriteLine("scene " + SceneManager.GetActiveScene().name + ", volume " + AudioListener.volume.ToString(CultureInfo.InvariantCulture));
         foreach (Graphic g in UnityEngine.Object.FindObjectsOfType<Graphic>())
-            Console.WriteLine("  " + Path(g.transform) + ": "
-                + (g is Text text ? text.text : ((Image)g).fillAmount.ToString("0.##", CultureInfo.InvariantCulture)
-                    + (((Image)g).sprite == null ? "" : " " + ((Image)g).sprite.name))
-                + (g.enabled ? "" : " (off)"));
+        {
+            string value = g is Image image
+                ? image.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) + (image.sprite == null ? "" : " " + image.sprite.name)
+                : ((Text)g).text;
+            Console.WriteLine("  " + Path(g.transform) + ": " + value + (g.enabled ? "" : " (off)"));
+        }
     }
 
     static string Path(Transform t) { return t.parent == null ? t.name : Path(t.parent) + "/" + t.name; }

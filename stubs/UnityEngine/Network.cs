@@ -97,7 +97,7 @@ namespace UnityEngine
 
     public sealed class MasterServer
     {
-        internal static readonly List<HostData> registered = new List<HostData>();
+        static readonly List<HostData> registered = new List<HostData>();
         static HostData[] received = new HostData[0];
 
         /// <summary>Lists a host of the given game type on this machine's master server.</summary>
