@@ -81,7 +81,7 @@ public static partial class Scenes
         ui.soundTarget = Img("SoundButton", ui.playAreaUi);
         ui.soundOn = new Sprite { name = "SoundOn" };
         ui.soundOff = new Sprite { name = "SoundOff" };
-        ui.pauseUi = Obj("PausePage", canvas, false);
+        ui.pauseUi = Img("PausePage", canvas, false).gameObject;
 
         ui.levelComplete = Add<ForMenuAnimations>("LevelCompletePage", canvas, false);
         ui.levelComplete._page = Pages.levelComplete;
@@ -128,7 +128,7 @@ public static partial class Scenes
         CharacterControl control = root.AddComponent<CharacterControl>();
         root.AddComponent<SwipeInput>();
         GameObject model = Obj("Model", root);
-        model.AddComponent<Animator>();
+        model.AddComponent<Animator>().swingTriggers = new[] { "Hit" };
         control.isMineControl = true;
         control.damage = 4;
         control.speed = 2;
@@ -160,6 +160,7 @@ public static partial class Scenes
         body.center = new Vector3(0, 1, 0);
         EnemyCharacter enemy = root.AddComponent<EnemyCharacter>();
         enemy._self = root.AddComponent<Animator>();
+        enemy._self.swingTriggers = new[] { "Hit" };
         enemy.mainMesh = Obj("Mesh", root);
         enemy.mainMesh.AddComponent<SkinnedMeshRenderer>().material = new Material { name = "Skin" };
         enemy.extraMesh = Obj("ExtraMesh", root);

@@ -30,10 +30,8 @@ public static partial class Scenes
         unlock.strengthCosts = new[] { 0, 500, 1000, 2000, 4000 };
         MenuManager menu = managerObject.AddComponent<MenuManager>();
         menu.totalScore = Txt("TotalScore", canvas);
-        menu.soundOn = new Sprite { name = "SoundOn" };
-        menu.soundOff = new Sprite { name = "SoundOff" };
 
-        menu.menuPage = Obj("MenuPage", canvas);
+        menu.menuPage = Img("MenuPage", canvas).gameObject;
         menu.menuPage.AddComponent<MenuPage>().Fortween = new[] { "PlayButton", "StoreButton", "DailyBonusButton" }
             .Select(n => Img(n, menu.menuPage).gameObject).ToArray();
         RectTransform slideRect = Obj("MultiPlayerButton", menu.menuPage).AddComponent<RectTransform>();
@@ -46,18 +44,18 @@ public static partial class Scenes
         Obj("PlayPulse", menu.menuPage).AddComponent<Pingpong>();
         Obj("StorePulse", menu.menuPage).AddComponent<Pingpong1>();
 
-        menu.ModeSelectPage = Obj("ModeSelectPage", canvas, false);
+        menu.ModeSelectPage = Img("ModeSelectPage", canvas, false).gameObject;
 
-        menu.themeSelctionPage = Obj("ThemeSelectionPage", canvas, false);
+        menu.themeSelctionPage = Img("ThemeSelectionPage", canvas, false).gameObject;
         menu.theme2LockTex = Img("Theme2Lock", menu.themeSelctionPage);
         menu.theme3Tex = Img("Theme3Lock", menu.themeSelctionPage);
         menu.theme4Tex = Img("Theme4Lock", menu.themeSelctionPage);
         menu.nextTheme = Btn("NextTheme", menu.themeSelctionPage);
         menu.preTheme = Btn("PrevTheme", menu.themeSelctionPage);
 
-        menu.PlayerSelectPage = Obj("PlayerSelectPage", canvas, false);
+        menu.PlayerSelectPage = Img("PlayerSelectPage", canvas, false).gameObject;
 
-        menu.levelSelPage = Obj("LevelSelPage", canvas, false);
+        menu.levelSelPage = Img("LevelSelPage", canvas, false).gameObject;
         menu.levelNo = Txt("LevelNo", Obj("LevelNoPanel", menu.levelSelPage));
         menu.stars = new[] { Img("Star1", menu.levelSelPage), Img("Star2", menu.levelSelPage), Img("Star3", menu.levelSelPage) };
         GameObject info = Obj("LevelInfo", menu.levelSelPage);
@@ -67,7 +65,7 @@ public static partial class Scenes
         menu.nextLevel = Btn("NextLevel", menu.levelSelPage);
         menu.preLevel = Btn("PrevLevel", menu.levelSelPage);
 
-        menu.upgradePage = Obj("UpgradePage", canvas, false);
+        menu.upgradePage = Img("UpgradePage", canvas, false).gameObject;
         menu.upgradeFill = Img("UpgradeFill", menu.upgradePage);
         menu.upgradeCost = Txt("UpgradeCost", menu.upgradePage);
         menu.Btn_Buy = Btn("BuyButton", menu.upgradePage).gameObject;
@@ -88,7 +86,7 @@ public static partial class Scenes
         power.Playernames = Txt("PowerFighterName", power.gameObject);
         power.playerUp = Fighters.Select(n => new PlayerUpgrade { PlayerName = n, PowerCost = new[] { 500, 1000, 2000, 4000, 8000 } }).ToArray();
 
-        menu.storePage = Obj("StorePage", canvas, false);
+        menu.storePage = Img("StorePage", canvas, false).gameObject;
         menu.ForVideo = Txt("VideoNotice", menu.storePage, "Coins added for the video").gameObject;
         menu.For2000 = Txt("Coins2000Notice", menu.storePage, "8000 coins added").gameObject;
         menu.for4000 = Txt("Coins4000Notice", menu.storePage, "16000 coins added").gameObject;
@@ -96,7 +94,7 @@ public static partial class Scenes
         menu.ForAds = Txt("NoAdsNotice", menu.storePage, "Ads removed").gameObject;
         foreach (GameObject notice in new[] { menu.ForVideo, menu.For2000, menu.for4000, menu.for6000, menu.ForAds }) notice.SetActive(false);
 
-        menu.DailyBonusPage = Obj("DailyBonusPage", canvas, false);
+        menu.DailyBonusPage = Img("DailyBonusPage", canvas, false).gameObject;
         DailyBonus chest = Add<DailyBonus>("DailyBonus", menu.DailyBonusPage);
         chest.Rewards = new[] { 100, 200, 300, 400, 500 };
         chest.Buts = new Button[5];
@@ -128,10 +126,10 @@ public static partial class Scenes
             item.LockedPanel = Obj("LockedPanel", item.gameObject, false);
         }
 
-        menu.AboutUs = Obj("AboutUs", canvas, false);
+        menu.AboutUs = Img("AboutUs", canvas, false).gameObject;
         menu.AboutUs.AddComponent<AboutUs>().easetype = iTween.EaseType.easeOutBack;
-        menu.LoginPage = Obj("LoginPage", canvas, false);
-        menu.ExitPage = Obj("ExitPage", canvas, false);
+        menu.LoginPage = Img("LoginPage", canvas, false).gameObject;
+        menu.ExitPage = Img("ExitPage", canvas, false).gameObject;
         menu.UnlockObj = Img("UnlockPopup", canvas).gameObject;
         menu.UnlockObj.transform.localScale = Vector3.zero;
 

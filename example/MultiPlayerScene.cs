@@ -12,7 +12,7 @@ public static partial class Scenes
         GameManager game = managerObject.AddComponent<GameManager>();
         game._uiManager = managerObject.AddComponent<UiManager>();
         game._uiManager.enabled = false;
-        game._uiManager.pauseUi = Obj("PausePage", null, false);
+        game._uiManager.pauseUi = Img("PausePage", null, false).gameObject;
 
         GameObject canvas = Obj("Canvas");
         Add<takeScreenShot>("takeScreenShot");

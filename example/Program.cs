@@ -6,7 +6,7 @@
 //   drag X1 Y1 X2 Y2        press at one point and release at the other a few frames later (a swipe)
 //   press NAME METHOD [ARG] call METHOD, with an int, float or text argument, on the active object NAME
 //   show                    print the scene's name and the volume, then each active object with a
-//                           Text or Image: its text, or its fill and sprite
+//                           Text or Image that is not scaled to zero: its text, or its fill and sprite
 //   quit                    end, as Application.Quit does
 using System;
 using System.Globalization;
@@ -69,6 +69,7 @@ public static class Program
         Console.WriteLine("scene " + SceneManager.GetActiveScene().name + ", volume " + AudioListener.volume.ToString(CultureInfo.InvariantCulture));
         foreach (Graphic g in UnityEngine.Object.FindObjectsOfType<Graphic>())
         {
+            if (g.transform.lossyScale.x * g.transform.lossyScale.y == 0) continue;
             string value = g is Image image
                 ? image.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) + (image.sprite == null ? "" : " " + image.sprite.name)
                 : ((Text)g).text;

@@ -150,7 +150,7 @@ public class FightTests : GameTest
         Assert.True(Active("LevelFailed"));
         Assert.False(Active("EndlessOver"));
         Assert.True(Score > 0);
-        Assert.Equal(Score.ToString(), Find<Text>("FailReward").text);
+        Assert.Equal(GameManager._instance.currentScore.ToString(), Find<Text>("FailReward").text);
         Assert.Equal(playercharacterState.dead, Fighter._state);
         Assert.Contains("Ad: interstitial shown", output.ToString());
         Assert.Contains("Score 0 reported to YOUR_LEADERBOARD_ID", output.ToString());
@@ -189,8 +189,10 @@ public class FightTests : GameTest
         Type("wait 1");
         float health = Fighter.playerhealthVal;
         Strike(false);
+        int hits = GameManager._instance.currentHits;
         Type(Selected.fromLeft ? "drag 300 400 300 100" : "drag 900 400 900 100");
         Assert.Equal("Block", Fighter.tag);
+        Assert.Equal(hits, GameManager._instance.currentHits);
         Type("wait 0.8");
         Assert.Equal(health, Fighter.playerhealthVal);
         Type("wait 0.3");

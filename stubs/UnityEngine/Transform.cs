@@ -39,7 +39,7 @@ namespace UnityEngine
 
         public Transform GetChild(int index) { return children[index]; }
 
-        internal Vector3 lossyScale
+        public Vector3 lossyScale
         {
             get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); }
         }
