@@ -69,7 +69,8 @@ public static class Program
         Console.WriteLine("scene " + SceneManager.GetActiveScene().name + ", volume " + AudioListener.volume.ToString(CultureInfo.InvariantCulture));
         foreach (Graphic g in UnityEngine.Object.FindObjectsOfType<Graphic>())
         {
-            if (g.transform.lossyScale.x * g.transform.lossyScale.y == 0) continue;
+            Vector3 scale = g.transform.lossyScale;
+            if (scale.x * scale.y == 0) continue;
             string value = g is Image image
                 ? image.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) + (image.sprite == null ? "" : " " + image.sprite.name)
                 : ((Text)g).text;

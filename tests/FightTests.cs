@@ -151,6 +151,7 @@ public class FightTests : GameTest
         Assert.False(Active("EndlessOver"));
         Assert.True(Score > 0);
         Assert.Equal(GameManager._instance.currentScore.ToString(), Find<Text>("FailReward").text);
+        Assert.Equal(GameManager._instance.currentScore, Score);
         Assert.Equal(playercharacterState.dead, Fighter._state);
         Assert.Contains("Ad: interstitial shown", output.ToString());
         Assert.Contains("Score 0 reported to YOUR_LEADERBOARD_ID", output.ToString());
