@@ -51,7 +51,8 @@ public static partial class Scenes
         follow.yOffset = 2;
         follow.distance = 6;
 
-        TutorialManager tutorial = Add<TutorialManager>("TutoRilal");
+        TutorialManager tutorial = Add<TutorialManager>("TutoRilal", null, false);
+        levels.tutoreialObj = tutorial.gameObject;
         tutorial._arrow = Img("Arrow", tutorial.gameObject);
         tutorial._textBoard = Img("TextBoard", tutorial.gameObject);
         tutorial.textTuto = Txt("TutorialText", tutorial.gameObject);

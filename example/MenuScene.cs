@@ -35,7 +35,6 @@ public static partial class Scenes
         menu.menuPage.AddComponent<MenuPage>().Fortween = new[] { "PlayButton", "StoreButton", "DailyBonusButton" }
             .Select(n => Img(n, menu.menuPage).gameObject).ToArray();
         RectTransform slideRect = Obj("MultiPlayerButton", menu.menuPage).AddComponent<RectTransform>();
-        slideRect.pivot = new Vector2(1, 0.5f);
         ButtonMovement slide = slideRect.gameObject.AddComponent<ButtonMovement>();
         slide.xDir = true;
         slide.fromLeft = true;

@@ -20,6 +20,7 @@ public class ButtonMovement : MonoBehaviour
     {
         _thisRECT = transform.GetComponent<RectTransform>();
         Vector2 currentPos = _thisRECT.anchoredPosition;
+        Vector2 startPos = currentPos;
         if (xDir)
         {
 
@@ -52,7 +53,7 @@ public class ButtonMovement : MonoBehaviour
         }
         else
         {
-            xval = _thisRECT.anchoredPosition.x;
+            xval = startPos.x;
         }
         if (pivot.y == 1)
         {
@@ -60,7 +61,7 @@ public class ButtonMovement : MonoBehaviour
         }
         else
         {
-            yval = _thisRECT.anchoredPosition.y;
+            yval = startPos.y;
         }
         iTween.MoveTo(gameObject,
             iTween.Hash

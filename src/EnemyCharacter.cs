@@ -266,7 +266,8 @@ public class EnemyCharacter : MonoBehaviour {
 
     public void GotHit(kicks _kick, float damage)
     {
-        // The gotHit flag blocks damage while it is set; After1 clears it.
+        // The gotHit flag blocks damage while it is set; After1 clears it half a second after a
+        // hit that leaves the enemy alive.
         if (gotHit)
         {
             return;
@@ -292,6 +293,8 @@ public class EnemyCharacter : MonoBehaviour {
                 _hitReact = HitReaction.OnHeadHeavy3;
             }
             SetColliders(false);
+            gotHit = true;
+            Invoke("After1", 0.5f);
             _self.SetInteger("SelectedReactNumber", (int)_hitReact);
             _self.SetTrigger("React");
 

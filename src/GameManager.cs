@@ -188,11 +188,10 @@ currentScore += 8;
 
 		PlayerPrefs.SetInt(playerprefsStrings.totalScore.ToString(), PlayerPrefs.GetInt(playerprefsStrings.totalScore.ToString()) + totalReward);
 
-		// The accumulated total is compared to BestScore, but only this level's totalReward is
-		// stored as the new best.
+		// The accumulated total is compared to BestScore and stored as the new best.
 		if (PlayerPrefs.GetInt(playerprefsStrings.BestScore.ToString()) < PlayerPrefs.GetInt(playerprefsStrings.totalScore.ToString()))
 		{
-			PlayerPrefs.SetInt(playerprefsStrings.BestScore.ToString(), totalReward);
+			PlayerPrefs.SetInt(playerprefsStrings.BestScore.ToString(), PlayerPrefs.GetInt(playerprefsStrings.totalScore.ToString()));
 			print("Best : " + PlayerPrefs.GetInt(playerprefsStrings.BestScore.ToString()));
 		}
 

@@ -97,7 +97,11 @@ public class LevelsManager : MonoBehaviour
             levls[c].SetActive(true);
 			Kochava.Tracker.SendEvent (c+"Level Playing ");
         }
-        tutoreialObj = GameObject.Find("TutoRilal");
+        // Find sees active objects only, so an inactive tutorial keeps the inspector's reference.
+        if (tutoreialObj == null)
+        {
+            tutoreialObj = GameObject.Find("TutoRilal");
+        }
         if (StaticVariables.tutoShown == "false")
         {
             tutoreialObj.gameObject.SetActive(true);

@@ -108,7 +108,8 @@ public class TutoEnemyCharacter : MonoBehaviour
     {
     }
     /// <summary>
-    /// Health starts at 100 in Start. It returns at once while gotHit is set.
+    /// Health starts at 100 in Start. It returns at once while gotHit is set: for half a second
+    /// after a hit that leaves it alive.
     /// </summary>
     public void GotHit(kicks _kick, float damage)
     {
@@ -124,6 +125,8 @@ public class TutoEnemyCharacter : MonoBehaviour
             else if (_kick == kicks.ToCenterPoint) { _hitReact = HitReaction.OncenterPoint; }
             else { _hitReact = HitReaction.OnHeadHeavy3; }
             SetColliders(false);
+            gotHit = true;
+            Invoke("After1", 0.5f);
             // The HitReaction value is sent as an int, so the enum order must match the animator's
             // values.
             _self.SetInteger("SelectedReactNumber", (int)_hitReact);

@@ -65,10 +65,12 @@ public class FightTests : GameTest
     }
 
     [Fact]
-    public void ReplayingAnOlderLevelNeitherUnlocksNorLowersStars()
+    public void ReplayingAnOlderLevelNeitherUnlocksNorLowersStarsAndTheBestIsTheSavedTotal()
     {
         PlayerPrefs.SetInt("Level0", 3);
         StartFight(5);
+        PlayerPrefs.SetInt("totalScore", 1000);
+        PlayerPrefs.SetInt("BestScore", 500);
         StaticVariables.selectedLevel = 0;
         GameManager._instance.currentHits = 1;
         GameManager._instance.targetHits = 100;
@@ -76,6 +78,8 @@ public class FightTests : GameTest
         GameManager._instance.OnlevelComplete();
         Assert.Equal(5, PlayerPrefs.GetInt("unlockedLevls"));
         Assert.Equal(3, PlayerPrefs.GetInt("Level0"));
+        Assert.True(Score > 1000);
+        Assert.Equal(Score, PlayerPrefs.GetInt("BestScore"));
     }
 
     [Theory]
@@ -109,13 +113,18 @@ public class FightTests : GameTest
     }
 
     [Fact]
-    public void RepeatedTapsToOneSideEachLand()
+    public void RepeatedTapsToOneSideEachLandButABlowDuringTheReactionDoesNot()
     {
         StartFight();
         WaitForAttacker();
         int before = GameManager._instance.currentHits;
         for (int i = 0; i < 4; i++) Strike(false);
         Assert.True(GameManager._instance.currentHits - before >= 4);
+        Type("wait 0.1");
+        float health = Selected.healthVal;
+        Selected.GotHit(kicks.LegMiddle3, 1);
+        Selected.GotHit(kicks.LegMiddle3, 1);
+        Assert.Equal(health - 1, Selected.healthVal);
     }
 
     [Fact]

@@ -22,6 +22,7 @@ public abstract class GameTest : IDisposable
         Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefs);
         Engine.Reset();
         foreach (var field in typeof(StaticVariables).GetFields()) field.SetValue(null, null);
+        GameManager.usecontrol = true;
         LevelProgress.loadLevelName = null;
         Scenes.Register();
         Console.SetOut(output);

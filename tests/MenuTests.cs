@@ -318,6 +318,6 @@ public class MenuTests : GameTest
         Assert.NotEqual(1f, glow.localScale.x);
         Assert.False(GameObject.Find("Day2").transform.GetChild(1).GetComponent<SC_TrignometricScale>().enabled);
         Type("press MenuManager DailybonusBack", "wait 1");
-        Assert.Equal(640f, GameObject.Find("MultiPlayerButton").transform.localPosition.x, 1);
+        Assert.Equal(0f, GameObject.Find("MultiPlayerButton").transform.localPosition.x, 1);
     }
 }
