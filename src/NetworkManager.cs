@@ -261,14 +261,15 @@ public class NetworkManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// When the other player leaves, the host drops that player's buffered RPCs and objects, then
-    /// returns to the menu.
+    /// When the other player leaves, the host drops that player's buffered RPCs and objects, closes
+    /// the server and returns to the menu.
     /// </summary>
     void OnPlayerDisconnected(NetworkPlayer player)
     {
         Debug.Log("Cleaning up after player " + player);
         Network.RemoveRPCs(player);
         Network.DestroyPlayerObjects(player);
+        Network.Disconnect();
 
         // Must be set before the Loading scene loads.
         LevelProgress.loadLevelName = "Menu";

@@ -20,8 +20,7 @@ public abstract class SA_Singleton<T> : MonoBehaviour where T : MonoBehaviour {
 
 	public static T Instance {
 		get  {
-			// Once any instance is destroyed or the app quits, the flag is never cleared, so
-			// Instance returns null for the rest of the session.
+			// Once the app quits, Instance returns null.
 			if (applicationIsQuitting) {
 				return null;
 			}
@@ -57,7 +56,6 @@ public abstract class SA_Singleton<T> : MonoBehaviour where T : MonoBehaviour {
         
 	protected virtual void OnDestroy() {
 		_instance = null;
-		applicationIsQuitting = true;
 	} 
 
 

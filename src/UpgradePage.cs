@@ -29,10 +29,13 @@ public class UpgradePage : MonoBehaviour
 
    public void PurchaseButton()
     {
-        // Only the saved level is raised here. powerNo keeps its old value until Start runs again.
-        if (StaticVariables.totalScore >= playerUp[currentplayer].PowerCost[powerNo])
+        // The cost is spent and the level raised, up to the last PowerCost entry.
+        if (powerNo < playerUp[currentplayer].PowerCost.Length && StaticVariables.totalScore >= playerUp[currentplayer].PowerCost[powerNo])
         {
-            PlayerPrefs.SetInt("AveryPower",powerNo+1);
+            StaticVariables.totalScore -= playerUp[currentplayer].PowerCost[powerNo];
+            PlayerPrefs.SetInt(playerprefsStrings.totalScore.ToString(), StaticVariables.totalScore);
+            powerNo++;
+            PlayerPrefs.SetInt("AveryPower",powerNo);
 
         }
 

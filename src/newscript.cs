@@ -71,13 +71,6 @@ public class newscript : MonoBehaviour
     void Updateinfo()
     {
 
-        if (charUpgrade[currentplayer].currentpow >= charUpgrade[currentplayer].powers.Length-1)
-        {
-
-            BuyButton.SetActive(false);
-            Prise.text = "Full";
-        }
-
 		if (charUpgrade [currentplayer].currentpow >= 3) {
 
 			return;
@@ -90,6 +83,14 @@ public class newscript : MonoBehaviour
 		// fills the bar three quarters.
 		Prise.text = charUpgrade [currentplayer].PowerPrise [charUpgrade[currentplayer].currentpow].ToString();
 		image.fillAmount = charUpgrade [currentplayer].powers [charUpgrade[currentplayer].currentpow];
+
+        // Checked on the level just loaded, so a buy that reaches the top hides the buy button.
+        if (charUpgrade[currentplayer].currentpow >= charUpgrade[currentplayer].powers.Length-1)
+        {
+
+            BuyButton.SetActive(false);
+            Prise.text = "Full";
+        }
 
 		// Copies the level to a key per character. Indexes above 4 get no copy.
 		switch (currentplayer) {

@@ -87,13 +87,13 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void PowerAtTheTopShowsFull()
+    public void BuyingTheTopPowerShowsFullAndBuysNoMore()
     {
-        PlayerPrefs.SetInt("Player0", 3);
+        PlayerPrefs.SetInt("Player0", 2);
         Returning(score: 5000);
         StartAtMenu();
-        Type("press MenuManager OnUpgradePageClick", "press newscript BuyPow");
-        Assert.Equal(5000, Score);
+        Type("press MenuManager OnUpgradePageClick", "press newscript BuyPow", "press newscript BuyPow");
+        Assert.Equal(3000, Score);
         Assert.Equal(3, PlayerPrefs.GetInt("Player0"));
         Assert.Equal("Full", Find<Text>("PowerPrice").text);
         Assert.False(Active("BuyPowerButton"));
@@ -116,6 +116,7 @@ public class MenuTests : GameTest
         Assert.Equal("2000", Find<Text>("UpgradeCost").text);
         Type("wait 0.1", "press UpgradePower PurchaseButton");
         Assert.Equal(1, PlayerPrefs.GetInt("AveryPower"));
+        Assert.Equal(0, Score);
     }
 
     [Fact]

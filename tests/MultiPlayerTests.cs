@@ -50,6 +50,18 @@ public class MultiPlayerTests : GameTest
     }
 
     [Fact]
+    public void WhenTheOtherPlayerLeavesTheHostClosesItsServerAndGoesBackToTheMenu()
+    {
+        OpenMatch();
+        Type("wait 4.5");
+        Assert.True(Network.isServer);
+        Manager.SendMessage("OnPlayerDisconnected", new NetworkPlayer());
+        Type("wait 0.5");
+        Assert.Equal("Menu", Scene);
+        Assert.False(Network.isServer);
+    }
+
+    [Fact]
     public void TheServerButtonJoinsTheListedHostOnce()
     {
         MasterServer.RegisterHost("FightForFury");

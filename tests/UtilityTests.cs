@@ -36,6 +36,12 @@ public class UtilityTests : GameTest
         Type("wait 0.02");
         Assert.Equal(Screen.width, shot.width);
         Assert.Equal(Screen.height, shot.height);
+        Engine.LoadNow("Loading");
+        shot = null;
+        SA_ScreenShotMaker.Instance.OnScreenshotReady = t => shot = t;
+        SA_ScreenShotMaker.Instance.GetScreenshot();
+        Type("wait 0.02");
+        Assert.NotNull(shot);
     }
 
     static Texture2D Load(string url)
