@@ -39,7 +39,7 @@ public class CharacterControl : MonoBehaviour
     }
     private void OnDisable()
     {
-        if (_instance != null)
+        if (_instance == this)
         {
             _instance = null;
         }

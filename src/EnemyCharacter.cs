@@ -453,6 +453,7 @@ public class EnemyCharacter : MonoBehaviour {
                     {
                         _state = enemycharacterState.run;
                         _self.SetBool("Run", true);
+                        _self.SetBool("BackRun", false);
                     }                    
                 }
                 else
@@ -461,6 +462,7 @@ public class EnemyCharacter : MonoBehaviour {
                     {
                         _state = enemycharacterState.run;
                         _self.SetBool("BackRun", true);
+                        _self.SetBool("Run", false);
                     }                    
                 }
             }
@@ -472,6 +474,7 @@ public class EnemyCharacter : MonoBehaviour {
                     {                        
                         _state = enemycharacterState.run;
                         _self.SetBool("Run", true);
+                        _self.SetBool("BackRun", false);
                     }
 
                 }
@@ -481,6 +484,7 @@ public class EnemyCharacter : MonoBehaviour {
                     {
                         _state = enemycharacterState.run;
                         _self.SetBool("BackRun", true);
+                        _self.SetBool("Run", false);
                     }
                 }
             }

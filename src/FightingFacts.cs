@@ -30,8 +30,8 @@ public class FightingFacts : MonoBehaviour
 
     private void OnEnable()
     {
-        // Length - 1 is exclusive in the int Random.Range, so the last entry is never picked.
-        ShareReward = Rewards[Random.Range(0, Rewards.Length - 1)];
+        // The int Random.Range excludes its upper bound, so Length lets every entry be picked.
+        ShareReward = Rewards[Random.Range(0, Rewards.Length)];
         RewarsText.text = "Share and Get        " + ShareReward + "!";
         RewardCollectText.text = "Collect the Reward of\n" + ShareReward;
     }

@@ -151,8 +151,8 @@ public class ForMenuAnimations : MonoBehaviour
             if(StaticVariables.unlockedLevels >= 3)
             {
                 UpgaradePopUp.gameObject.SetActive(true);
-                UpgradePageCount = 0;
             }
+            UpgradePageCount = 0;
         }
         iTween.ValueTo(gameObject, iTween.Hash("from", 0,
                                 "to", 1,

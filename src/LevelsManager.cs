@@ -65,7 +65,7 @@ public class LevelsManager : MonoBehaviour
 		}
 		InvokeRepeating("CreateEnemy",0.0f,10f);
 		}
-		if(AdMobManager._AdMobInstance !=null)
+		else if(AdMobManager._AdMobInstance !=null)
 		{
 			AdMobManager._AdMobInstance.showBannerAd ();
 		}

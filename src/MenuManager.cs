@@ -315,7 +315,7 @@ public class MenuManager : MonoBehaviour
             {
                 LevelSelBackClick();
             }
-            else if (!levelSelPage.activeSelf && upgradePage.activeSelf)
+            else if (!levelSelPage.activeSelf && upgradePage.activeSelf && !storePage.activeSelf)
             {
                 OnUpgradeback();
             }

@@ -6,6 +6,8 @@ using System.Linq;
 public class SA_IdFactory {
 	
 	const string PP_ID_KEY = "SA_IdFactory_Key";
+	// One generator for every read, so reads in quick succession differ.
+	static readonly System.Random random = new System.Random();
 
 	/// <summary>
 	/// Every read advances and stores the counter: 1 on first use, then 2, 3 and so on.
@@ -28,7 +30,6 @@ public class SA_IdFactory {
 	public static string RandomString {
 		get {
 			string chars = "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789";
-			System.Random random = new System.Random();
 			// Eight characters drawn from A-Z and 0-9.
 			string result = new string(Enumerable.Repeat(chars, 8).Select(s => s[random.Next(s.Length)]).ToArray());
 			return result;

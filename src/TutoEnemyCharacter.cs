@@ -184,7 +184,7 @@ public class TutoEnemyCharacter : MonoBehaviour
         
         reachedDistance = Vector3.Distance(transform.position, target);
         // Beyond 0.5 units it runs: Run when the target lies toward the player's side, BackRun
-        // otherwise. Within 0.5 both flags are cleared.
+        // otherwise, clearing the other. Within 0.5 both flags are cleared.
         if (reachedDistance > 0.5)
         {
             if (fromLeft)
@@ -197,6 +197,7 @@ public class TutoEnemyCharacter : MonoBehaviour
                     {
                         _state = enemycharacterState.run;
                         _self.SetBool("Run", true);
+                        _self.SetBool("BackRun", false);
                     }
                 }
                 else
@@ -205,6 +206,7 @@ public class TutoEnemyCharacter : MonoBehaviour
                     {
                         _state = enemycharacterState.run;
                         _self.SetBool("BackRun", true);
+                        _self.SetBool("Run", false);
                     }
                 }
             }
@@ -216,6 +218,7 @@ public class TutoEnemyCharacter : MonoBehaviour
                     {
                         _state = enemycharacterState.run;
                         _self.SetBool("Run", true);
+                        _self.SetBool("BackRun", false);
                     }
                 }
                 else
@@ -224,6 +227,7 @@ public class TutoEnemyCharacter : MonoBehaviour
                     {
                         _state = enemycharacterState.run;
                         _self.SetBool("BackRun", true);
+                        _self.SetBool("Run", false);
                     }
 
                 }
