@@ -81,7 +81,7 @@ public class AdMobManager : MonoBehaviour
             forlives = false;
             CharacterControl._instance.playerhealthVal = CharacterControl._instance.maxHealth;
             GameManager._instance._uiManager.playerHealth.fillAmount = 1;
-            UiManager.mee.levelfailvideo.gameObject.SetActive(false);
+            UiManager._instance.levelfailvideo.gameObject.SetActive(false);
             GameManager._instance._uiManager.playAreaUi.SetActive(true);
         }
     }

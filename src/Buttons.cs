@@ -295,7 +295,7 @@ public class Buttons : MonoBehaviour {
 		}
     public void Videoclose()
     {
-		UiManager.mee.levelfailvideo.gameObject.SetActive(false);
+		UiManager._instance.levelfailvideo.gameObject.SetActive(false);
 		GameManager._instance.OnLevelFail();
 		CharacterControl._instance.Dead();
 	}

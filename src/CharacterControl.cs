@@ -164,16 +164,16 @@ public class CharacterControl : MonoBehaviour
         {
             takenSwipe = false;
         }
-        RaycastHit h;
+        RaycastHit hit;
         // An enemy on the line to lineCastTarget becomes the selected target. somethingisThere is
         // set only in multiplayer, and while it is set MovePlayer does not shift the target.
-        if (Physics.Linecast(transform.position, lineCastTarget.position, out h))
+        if (Physics.Linecast(transform.position, lineCastTarget.position, out hit))
         {
-            if (h.transform.tag == "Enemy")
+            if (hit.transform.tag == "Enemy")
             {
-                if (EnemyManager._instance.selectedEnemy.gameObject != h.transform.gameObject)
+                if (EnemyManager._instance.selectedEnemy.gameObject != hit.transform.gameObject)
                 {
-                    EnemyManager._instance.selectedEnemy = h.transform.gameObject.GetComponent<EnemyCharacter>();
+                    EnemyManager._instance.selectedEnemy = hit.transform.gameObject.GetComponent<EnemyCharacter>();
                 }
             }
             if (StaticVariables.multiPlayerGame)

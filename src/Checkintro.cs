@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class CheckIntro : MonoBehaviour {
     public bool IntroShown=false;
-    public static CheckIntro _checkintrl;
+    public static CheckIntro _instance;
 	// Use this for initialization
 	void Start () {
-        if (_checkintrl) {
+        if (_instance) {
             DestroyImmediate(gameObject);
         }
         else
         {
             DontDestroyOnLoad(gameObject);
-            _checkintrl = this;
+            _instance = this;
         }
 
 	}

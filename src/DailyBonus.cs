@@ -88,9 +88,9 @@ public class DailyBonus : MonoBehaviour {
             {
                 PriseText[CurrentDay].text = "Wait";
                 ulong diff = ((ulong)DateTime.Now.Ticks - lastChestOpen);
-                ulong m = diff / TimeSpan.TicksPerMillisecond;
-                float h = (towaittime - (float)m) / 1000.0f;
-                      PriseText[CurrentDay].transform.parent.GetChild(2).transform.GetComponent<Image>().fillAmount = (float)m/ towaittime;
+                ulong elapsedMs = diff / TimeSpan.TicksPerMillisecond;
+                float h = (towaittime - (float)elapsedMs) / 1000.0f;
+                      PriseText[CurrentDay].transform.parent.GetChild(2).transform.GetComponent<Image>().fillAmount = (float)elapsedMs/ towaittime;
             }
         }
     }
@@ -123,8 +123,8 @@ public class DailyBonus : MonoBehaviour {
     private bool IsChestReady()
     {
         ulong diff = ((ulong)DateTime.Now.Ticks - lastChestOpen);
-        ulong m = diff / TimeSpan.TicksPerMillisecond;
-        float secondsLeft = (towaittime - (float)m) / 1000.0f;
+        ulong elapsedMs = diff / TimeSpan.TicksPerMillisecond;
+        float secondsLeft = (towaittime - (float)elapsedMs) / 1000.0f;
 
         if (secondsLeft < 0)
             return true;

@@ -376,18 +376,18 @@ public class EnemyCharacter : MonoBehaviour {
     }
 
     /// <summary>
-    /// Each step waits 0.2 s but subtracts only deltaTime * 2, so the fade takes many steps; val
+    /// Each step waits 0.2 s but subtracts only deltaTime * 2, so the fade takes many steps; alpha
     /// starts at 1 and stops once it drops to 0 or below.
     /// </summary>
     IEnumerator changeAlpha()
     {
         // The defeat is counted when the fade starts, not when the object is destroyed.
         GameManager._instance.enemydefeated++;
-        float val = 1;
-        while (val > 0)
+        float alpha = 1;
+        while (alpha > 0)
         {
-            mat.color = new Color(0.5f, 0.5f, 0.5f, val);
-            val -= Time.deltaTime * 2f;
+            mat.color = new Color(0.5f, 0.5f, 0.5f, alpha);
+            alpha -= Time.deltaTime * 2f;
             yield return new WaitForSeconds(0.2f);
         }
 

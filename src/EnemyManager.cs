@@ -140,14 +140,14 @@ public class EnemyManager : MonoBehaviour {
         Vector3 playerPos = CharacterControl._instance.transform.position;
         int _index = (int)_type;
         // Spawns 5 to 7 units from the hero; the int Random.Range excludes 8.
-        int num = Random.Range(5, 8);
+        int distance = Random.Range(5, 8);
         if (fromRight)
         {
-            Instantiate(_enemisPrefab[_index], playerPos + new Vector3(num,-0.15f,0), Quaternion.identity);
+            Instantiate(_enemisPrefab[_index], playerPos + new Vector3(distance,-0.15f,0), Quaternion.identity);
         }
         else
         {
-            Instantiate(_enemisPrefab[_index], playerPos - new Vector3(num, 0.15f, 0), Quaternion.identity);
+            Instantiate(_enemisPrefab[_index], playerPos - new Vector3(distance, 0.15f, 0), Quaternion.identity);
         }
 
         // After resets demoCount and picks a new target at random, which can replace the current

@@ -6,7 +6,7 @@ public class ForMenuAnimations : MonoBehaviour
 
     public Pages _page;
     public static int UpgradePageCount = 0;
-    public static int UpgradePageCountUlAllL = 0;
+    public static int ThemePageCount = 0;
     public GameObject UpgaradePopUp;
     public void PlayAnimations(bool reverse)
     {
@@ -175,10 +175,10 @@ public class ForMenuAnimations : MonoBehaviour
 
     void OnThemeSelctionCall()
     {
-        UpgradePageCountUlAllL++;
-        if (UpgradePageCountUlAllL == 5)
+        ThemePageCount++;
+        if (ThemePageCount == 5)
         {
-            UpgradePageCountUlAllL = 0;
+            ThemePageCount = 0;
         }
         MenuManager._instance._currentPage = Pages.ThemeSelection;
         iTween.ValueTo(gameObject, iTween.Hash("from", 0,

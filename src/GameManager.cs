@@ -47,7 +47,7 @@ public class GameManager : MonoBehaviour
 	public int targetTime;
 	public int currentStrength;
 	public int currentShield;
-	private float val;
+	private float hitRatio;
 	private float gameTime;
 	private float startTimeofGame;
 	private bool readTime;
@@ -130,22 +130,22 @@ public class GameManager : MonoBehaviour
 		currentStrength = StaticVariables.currentglouse + (StaticVariables.currentPower / 2);
         currentShield = StaticVariables.currentJacket;
 		gotStars = 0;
-		val = 0;
+		hitRatio = 0;
 		print("InGame ad.......");
 	}
 	/// <summary>
-	/// Leg hits add 18 points and other hits add 8. ScoreParticle.val is set to the same amount for
+	/// Leg hits add 18 points and other hits add 8. ScoreParticle.points is set to the same amount for
 	/// the popup.
 	/// </summary>
 	public void IncreaseScore(bool fromLeg)
 	{
 		if (fromLeg)
 		{
-			ScoreParticle.val = 18;
+			ScoreParticle.points = 18;
 currentScore += 18;
 		}
 		else {
-			ScoreParticle.val = 8;
+			ScoreParticle.points = 8;
 currentScore += 8;
 		}
 	}
@@ -409,15 +409,15 @@ currentScore += 8;
 		// hits lights two stars. Stars are never turned off during the level.
 		if (currentHits != 0)
 		{
-			val = (float)currentHits / (float)targetHits;
-			if (val > 0.2f)
+			hitRatio = (float)currentHits / (float)targetHits;
+			if (hitRatio > 0.2f)
 			{
 				if (!_uiManager.stars[0].enabled)
 				{
 					_uiManager.stars[0].enabled = true;
 
 				}
-				if (val > 0.6f)
+				if (hitRatio > 0.6f)
 				{
 					if (!_uiManager.stars[1].enabled)
 					{
@@ -426,7 +426,7 @@ currentScore += 8;
 
 				}
 
-				if (val > 0.9f)
+				if (hitRatio > 0.9f)
 				{
 					if (!_uiManager.stars[2].enabled)
 					{

@@ -8,15 +8,15 @@ public class HandCollider : MonoBehaviour {
 
 	public bool enemy;
 	public bool leg;
-	CharacterControl _instance;
+	CharacterControl _character;
 	public EnemyCharacter _enemyChar;
 	bool gotHit;
 	public static bool specialHit;
 	void Start() {
 		if (!enemy) {
 			// Player limbs look up CharacterControl and enemy limbs look up EnemyCharacter. Each
-			// path uses only the reference it set, except multiplayer, which uses _instance.
-			_instance = transform.GetComponentInParent<CharacterControl> ();
+			// path uses only the reference it set, except multiplayer, which uses _character.
+			_character = transform.GetComponentInParent<CharacterControl> ();
 		} else {
 			_enemyChar = transform.GetComponentInParent<EnemyCharacter>();
 		}
@@ -56,7 +56,7 @@ public class HandCollider : MonoBehaviour {
 					Instantiate (GameManager._instance.scorePopUpeffect, _scorePopupPos, Quaternion.identity);
 					GameManager._instance.currentHits++;
 					GameManager._instance.IncreaseScore (leg);
-					_obj.GetComponent<EnemyCharacter> ().GotHit (_instance.selectedKick, _instance.damage);
+					_obj.GetComponent<EnemyCharacter> ().GotHit (_character.selectedKick, _character.damage);
 				}
 			} else {
 				// After registering a block or a hit, this enemy limb ignores contacts for 0.8 s,
@@ -81,12 +81,12 @@ public class HandCollider : MonoBehaviour {
 
 			}
 		} else {
-			// In multiplayer this relies on _instance, which is only set on non-enemy limbs.
+			// In multiplayer this relies on _character, which is only set on non-enemy limbs.
 			if ((_obj.transform != transform.root.transform)) {
 				if (_obj.name.Contains ("Player")) {
-					_instance.GotHitMultiPlayer (true);
+					_character.GotHitMultiPlayer (true);
 				} else {
-					_instance.GotHitMultiPlayer (false);
+					_character.GotHitMultiPlayer (false);
 				}
 			}
 		}

@@ -14,7 +14,7 @@ public class LevelsManager : MonoBehaviour
 	public int selectedCam;
 	public GameObject[] currentplayer;
 	public GameObject [] Enemyes;
-	int c;
+	int index;
 	 void Awake()
     {
 		int _currentPlayerVal = PlayerPrefs.GetInt("CurrentPlayer");
@@ -76,8 +76,8 @@ public class LevelsManager : MonoBehaviour
 	{
 		if(GameManager._instance.gameover)
 			return;
-		c = Random.Range(0,Enemyes.Length);
-		Instantiate(Enemyes[c].gameObject);
+		index = Random.Range(0,Enemyes.Length);
+		Instantiate(Enemyes[index].gameObject);
 	}
 
 	void Start()
@@ -93,9 +93,9 @@ public class LevelsManager : MonoBehaviour
         CameraEffect._instance.transform.parent = null;
         if (StaticVariables.tutoShown == "false")
         {
-			c = StaticVariables.selectedLevel;
-            levls[c].SetActive(true);
-			Kochava.Tracker.SendEvent (c+"Level Playing ");
+			index = StaticVariables.selectedLevel;
+            levls[index].SetActive(true);
+			Kochava.Tracker.SendEvent (index+"Level Playing ");
         }
         // Find sees active objects only, so an inactive tutorial keeps the inspector's reference.
         if (tutoreialObj == null)
@@ -113,12 +113,12 @@ public class LevelsManager : MonoBehaviour
 		Debug.Log (StaticVariables.selectedLevel);
 		if(PlayerPrefs.GetInt("Unlimit") <1)
 		{
-			c =StaticVariables.selectedLevel;
+			index =StaticVariables.selectedLevel;
 
-			levls[c].SetActive(true);
-			for(int i=0;i<levls[c].transform.childCount;i++)
+			levls[index].SetActive(true);
+			for(int i=0;i<levls[index].transform.childCount;i++)
 			{
-				ec.Add(levls[c].transform.GetChild(i).GetComponent<EnemyCreator>());
+				ec.Add(levls[index].transform.GetChild(i).GetComponent<EnemyCreator>());
 			}
 
 			//////For charcater1

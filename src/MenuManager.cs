@@ -758,8 +758,8 @@ public class MenuManager : MonoBehaviour
                 }
                 // The saved star count is used directly as a count into stars, so it must stay
                 // between 0 and 3 or the loop runs past the array.
-                int stars22 = PlayerPrefs.GetInt("Level" + StaticVariables.selectedLevel);
-                for (int j = 0; j < stars22; j++)
+                int savedStars = PlayerPrefs.GetInt("Level" + StaticVariables.selectedLevel);
+                for (int j = 0; j < savedStars; j++)
                 {
                     stars[j].enabled = true;
                     stars[j].gameObject.transform.localScale = Vector3.one;

@@ -5,10 +5,10 @@ using UnityEngine;
 /// </summary>
 public class ScoreParticle : MonoBehaviour
 {
-    public static int val;
+    public static int points;
 
     void Start()
     {
-        GetComponent<TextMesh>().text = "+" + val;
+        GetComponent<TextMesh>().text = "+" + points;
     }
 }

@@ -3,21 +3,21 @@ using UnityEngine;
 public class ServerButtonHandler : MonoBehaviour {
 
 
-    NetworkManager nm;
+    NetworkManager networkManager;
     public int serverNumber=-1;
 
 
 	// Use this for initialization
 	void Awake () {
 
-        nm = NetWorkGameManager.Instance.GetComponent<NetworkManager>();
+        networkManager = NetWorkGameManager.Instance.GetComponent<NetworkManager>();
 	
 	}
 
     public void JoinServer()
     {
 
-        nm.JoinServer(serverNumber);
+        networkManager.JoinServer(serverNumber);
 
     }
 

@@ -2,12 +2,12 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// In-match HUD. The static `mee` is assigned only in Start, so it is unset before this object's
+/// In-match HUD. The static `_instance` is assigned only in Start, so it is unset before this object's
 /// first frame.
 /// </summary>
 public class UiManager : MonoBehaviour
 {
-    public static UiManager mee;
+    public static UiManager _instance;
     public Image playerHealth;
     public Image scoreBarDown;
     public ForMenuAnimations levelComplete;
@@ -33,7 +33,7 @@ public class UiManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        mee = this;
+        _instance = this;
         levelComplete.gameObject.SetActive(false);
         levelFail.gameObject.SetActive(false);
         levelfailvideo.gameObject.SetActive(false);
@@ -75,19 +75,19 @@ public class UiManager : MonoBehaviour
         if (levelfailvideo.gameObject.activeSelf || levelFail.gameObject.activeSelf || pauseUi.gameObject.activeSelf)
         {
             GameManager.usecontrol = false;
-            AudioListener[] audioSources = FindObjectsOfType<AudioListener>();
-            foreach (AudioListener s in audioSources)
+            AudioListener[] listeners = FindObjectsOfType<AudioListener>();
+            foreach (AudioListener listener in listeners)
             {
-                s.enabled = false;
+                listener.enabled = false;
             }
             FindObjectOfType<AudioListener>().enabled = false;
         }
         else
         { GameManager.usecontrol = true;
-            AudioListener[] audioSources = FindObjectsOfType<AudioListener>();
-            foreach (AudioListener s in audioSources)
+            AudioListener[] listeners = FindObjectsOfType<AudioListener>();
+            foreach (AudioListener listener in listeners)
             {
-                s.enabled = true;
+                listener.enabled = true;
             }
         }
         // Back pauses only from the play area with no end-of-level panel open. It unpauses only
