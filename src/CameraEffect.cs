@@ -39,15 +39,13 @@ public class CameraEffect : MonoBehaviour {
 	{
 		rotateYVal = Mathf.PingPong (Time.time, 4);
 		camDistanceVal = Mathf.SmoothDamp (camDistanceVal, 0,ref valVelocity, 0.6f);
-		float currentYRotation = distance;
-		float angleY = 0;
 		if (speedOfCamMovement < 1)
 		{
 			// Ramps from 0.1 to about 1 in roughly 1.8 s, easing the camera in at start.
 			speedOfCamMovement += Time.deltaTime * 0.5f;
 		}
 		Vector3 newTargetPos = target.position;
-		newTargetPos += Quaternion.Euler (0, angleY,rotZVal) * new Vector3 (0, yOffset, -currentYRotation);
+		newTargetPos += Quaternion.Euler (0, 0,rotZVal) * new Vector3 (0, yOffset, -distance);
 		// Each frame it moves deltaTime×speed of the gap, about 1.7% per frame at 60 fps and full
 		// speed.
 		transform.position = Vector3.Lerp(transform.position,newTargetPos,Time.deltaTime*speedOfCamMovement);

@@ -231,7 +231,6 @@ public class CharacterControl : MonoBehaviour
                 }
             }
         }
-        float step = speed * Time.deltaTime;
     }
     void SetControlValue(bool value)
     {

@@ -89,8 +89,7 @@ public class DailyBonus : MonoBehaviour {
                 PriseText[CurrentDay].text = "Wait";
                 ulong diff = ((ulong)DateTime.Now.Ticks - lastChestOpen);
                 ulong elapsedMs = diff / TimeSpan.TicksPerMillisecond;
-                float h = (towaittime - (float)elapsedMs) / 1000.0f;
-                      PriseText[CurrentDay].transform.parent.GetChild(2).transform.GetComponent<Image>().fillAmount = (float)elapsedMs/ towaittime;
+                      PriseText[CurrentDay].transform.parent.GetChild(2).transform.GetComponent<Image>().fillAmount = elapsedMs/ towaittime;
             }
         }
     }
@@ -124,7 +123,7 @@ public class DailyBonus : MonoBehaviour {
     {
         ulong diff = ((ulong)DateTime.Now.Ticks - lastChestOpen);
         ulong elapsedMs = diff / TimeSpan.TicksPerMillisecond;
-        float secondsLeft = (towaittime - (float)elapsedMs) / 1000.0f;
+        float secondsLeft = (towaittime - elapsedMs) / 1000.0f;
 
         if (secondsLeft < 0)
             return true;

@@ -409,7 +409,7 @@ currentScore += 8;
 		// hits lights two stars. Stars are never turned off during the level.
 		if (currentHits != 0)
 		{
-			hitRatio = (float)currentHits / (float)targetHits;
+			hitRatio = (float)currentHits / targetHits;
 			if (hitRatio > 0.2f)
 			{
 				if (!_uiManager.stars[0].enabled)

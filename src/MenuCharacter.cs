@@ -20,7 +20,6 @@ public class MenuCharacter : MonoBehaviour
     void Onjump()
     {
         transform.parent = null;
-        float fpos = transform.position.x;
         iTween.MoveTo(gameObject, iTween.Hash(
             "x", -2.29f, "y", 30f, "z", 16.5f,
             "time", 0.5f,

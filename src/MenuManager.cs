@@ -635,7 +635,7 @@ public class MenuManager : MonoBehaviour
 
         // Fills 0.2 per step on top of a 0.2 base, e.g. 1 gives 0.4 and 4 gives 1.0. Values of 5
         // or more go past the full fill.
-        upgradeFill.fillAmount = 0.2f + 0.2f * (float)number;
+        upgradeFill.fillAmount = 0.2f + 0.2f * number;
         SetUpgrades(number);
         _menuUnlock.selectedItem = number;
         _menuUnlock.CheckUpdatesForCharacter();
@@ -722,8 +722,7 @@ public class MenuManager : MonoBehaviour
         // Next is bounded by the saved unlocked count, not by StaticVariables.unlockedLevels.
         if (StaticVariables.selectedLevel < PlayerPrefs.GetInt(playerprefsStrings.unlockedLevls.ToString()))
         {
-            int pre = StaticVariables.selectedLevel + 1;
-            SetLevelDetails(pre);
+            SetLevelDetails(StaticVariables.selectedLevel + 1);
         }
 
     }
@@ -731,8 +730,7 @@ public class MenuManager : MonoBehaviour
     {
         if (StaticVariables.selectedLevel > 0)
         {
-            int pre = StaticVariables.selectedLevel - 1;
-            SetLevelDetails(pre);
+            SetLevelDetails(StaticVariables.selectedLevel - 1);
         }
 
        

@@ -208,9 +208,7 @@ public class NetworkManager : MonoBehaviour {
     /// </summary>
     private void SpawnPlayer(int number)
     {
-        int randomSpawnZone = number;
-
-        GameObject playerClone = Network.Instantiate(playerObject, spawnZones[randomSpawnZone].transform.position, Quaternion.identity, 0) as GameObject;
+        GameObject playerClone = Network.Instantiate(playerObject, spawnZones[number].transform.position, Quaternion.identity, 0) as GameObject;
         playerClone.name = "Player" + number;
 
         // The joiner hides the wait text on spawn; the host hides it in OnPlayerConnected.

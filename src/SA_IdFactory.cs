@@ -31,8 +31,7 @@ public class SA_IdFactory {
 		get {
 			string chars = "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789";
 			// Eight characters drawn from A-Z and 0-9.
-			string result = new string(Enumerable.Repeat(chars, 8).Select(s => s[random.Next(s.Length)]).ToArray());
-			return result;
+			return new string(Enumerable.Repeat(chars, 8).Select(s => s[random.Next(s.Length)]).ToArray());
 		}
 	}
 }
