@@ -58,7 +58,7 @@ public sealed class DailyGiftController : MonoBehaviour
                     break;
             }
         },
-        5,
+        MaxDayCount,
         new string[] { "1 Day", "2 Day", "3 Day", "4 Day", "5 Day", "6 Day", "7 Day" },
         new string[] { "100 Cash", "200 Cash", "300 Cash", "400 Cash", "500 Cash", "700 Cash", "1000 Cash" }
         );
