@@ -6,10 +6,6 @@ public class Buttons : MonoBehaviour {
 	public static Buttons myScript;
 	public bool Is_ExitCanShow;
 	int index = 1;
-	/// <summary>
-	/// Toggles through the levels screen on the scene's menu manager when one exists, otherwise on
-	/// the in-game UI manager.
-	/// </summary>
 	public void OnMultiPLayerClick()
 	{
 		SceneManager.LoadScene ("MultiPlayer");

@@ -1,5 +1,5 @@
 // Stand-in for the Google Play Games plug-in's types that src/GooglePlayGames names only in
-// declarations; no job calls them, so they are empty.
+// declarations; nothing calls them, so they are empty.
 namespace GooglePlayGames
 {
     internal interface TokenClient { }

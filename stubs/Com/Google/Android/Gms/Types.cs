@@ -1,5 +1,5 @@
 // Stand-in for the Google Play services wrapper types that src/Com names only in declarations;
-// no job calls them, so they are empty.
+// nothing calls them, so they are empty.
 namespace Com.Google.Android.Gms.Common.Api
 {
     public class Status { }
