@@ -185,7 +185,7 @@ public class EnemyCharacter : MonoBehaviour {
 
         // Movement runs every frame, selected or not, so a waiting enemy still walks to its
         // holding spot.
-        MovePlayer();
+        MoveToTarget();
 
         // Enemies that are not selected hold at `distance` from the hero, and the method returns
         // before the health bar update.
@@ -354,7 +354,7 @@ public class EnemyCharacter : MonoBehaviour {
                 Healthui.transform.parent.gameObject.SetActive(false);
             }
 
-            // The target is pushed 0.8 further out, but MovePlayer returns early once dead is set,
+            // The target is pushed 0.8 further out, but MoveToTarget returns early once dead is set,
             // so the body does not walk there.
             if (fromLeft)
             {
@@ -422,13 +422,13 @@ public class EnemyCharacter : MonoBehaviour {
         {
             transform.position = player.transform.position + new Vector3(Dis, 0, 0);
         }
-        // MoveBack sets dead to true, which stops MovePlayer and Update's targeting logic for this
+        // MoveBack sets dead to true, which stops MoveToTarget and Update's targeting logic for this
         // enemy from then on.
         dead = true;
 
     }
 
-    void MovePlayer()
+    void MoveToTarget()
     {
         if (dead)
         {

@@ -93,7 +93,7 @@ public class TutoEnemyCharacter : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        MovePlayer();
+        MoveToTarget();
         // While alive and not reacting, the target tracks the player each frame at `distance`, not
         // minDistancePlayer.
         if (!gotHit && !dead)
@@ -176,7 +176,7 @@ public class TutoEnemyCharacter : MonoBehaviour
     {
         gotHit = false;
     }
-    void MovePlayer()
+    void MoveToTarget()
     {
         // Once dead, neither the animation flags nor the position change again.
         if (dead) { return; }
